@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class EffectsController : MonoBehaviour
+{
+	public static EffectsController instance;
+
+	private void Awake()
+	{
+		instance = this;
+	}
+
+	public GameObject ShowEffect(string str, Vector3 pos)
+	{
+		GameObject result = PoolingSystem.Instance.InstantiateAPS(str, pos, Quaternion.identity);
+		return result;
+	}
+}

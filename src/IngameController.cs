@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class IngameController : MonoBehaviour
+{
+	public GameObject ingameCanvas;
+
+	private void Awake()
+	{
+		ingameCanvas.SetActive(true);
+	}
+}

@@ -1,0 +1,121 @@
+using System.Collections;
+using System.IO;
+using UnityEngine;
+
+public class capture : MonoBehaviour
+{
+    public GameObject Flashimg;
+
+    public GameObject blackbg;
+
+    public GameObject Quads_g;
+
+    public GameObject photo_img;
+
+    public static capture instance;
+
+    /// <summary>
+    /// Static, so it outlives scene loads; only slot 0 is ever filled here.
+    /// </summary>
+    public static byte[][] Photosarray = new byte[10][];
+
+    private Texture2D[] tex = new Texture2D[2];
+
+    private void Awake()
+    {
+        instance = this;
+        // Clears slots left from an earlier scene, since the static array outlives it.
+        Resetcapture();
+        Flashimg.SetActive(value: false);
+        Quads_g.SetActive(value: false);
+    }
+
+    private void capkk()
+    {
+        blackbg.gameObject.SetActive(value: false);
+        tex[0] = new Texture2D(Mathf.CeilToInt((float)Screen.width / 5.2f), Mathf.CeilToInt(Screen.height), TextureFormat.RGB24, mipChain: false, linear: false);
+        tex[0].ReadPixels(new Rect((float)Screen.width / 5.2f, 0f, Screen.width, Screen.height), 0, 0);
+        tex[0].Apply();
+        Photosarray[0] = tex[0].EncodeToPNG();
+        tex[0].LoadImage(Photosarray[0]);
+        Quads_g.SetActive(value: true);
+        photo_img.gameObject.GetComponent<MeshRenderer>().material.mainTexture = tex[0];
+    }
+
+    public static void ShareImage(string imageFileName, string subject, string title, string message)
+    {
+        AndroidJavaClass androidJavaClass = new AndroidJavaClass("android.content.Intent");
+        AndroidJavaObject androidJavaObject = new AndroidJavaObject("android.content.Intent");
+        androidJavaObject.Call<AndroidJavaObject>("setAction", androidJavaClass.GetStatic<string>("ACTION_SEND"));
+        androidJavaObject.Call<AndroidJavaObject>("setType", "image/*");
+        androidJavaObject.Call<AndroidJavaObject>("putExtra", androidJavaClass.GetStatic<string>("EXTRA_SUBJECT"), subject);
+        androidJavaObject.Call<AndroidJavaObject>("putExtra", androidJavaClass.GetStatic<string>("EXTRA_TITLE"), title);
+        androidJavaObject.Call<AndroidJavaObject>("putExtra", androidJavaClass.GetStatic<string>("EXTRA_TEXT"), message);
+        AndroidJavaClass androidJavaClass2 = new AndroidJavaClass("android.net.Uri");
+        AndroidJavaObject androidJavaObject2 = new AndroidJavaObject("java.io.File", imageFileName);
+        AndroidJavaObject value = androidJavaClass2.CallStatic<AndroidJavaObject>("fromFile", new object[1]
+        {
+            androidJavaObject2
+        });
+        bool value2 = androidJavaObject2.Call<bool>("exists");
+        Debug.Log("File exist : " + value2);
+        // Without the file the intent carries no EXTRA_STREAM but is still sent, with text only.
+        if (value2)
+        {
+            androidJavaObject.Call<AndroidJavaObject>("putExtra", androidJavaClass.GetStatic<string>("EXTRA_STREAM"), value);
+        }
+        AndroidJavaClass androidJavaClass3 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        // Intents are started from an Android activity; Unity's current one is used.
+        AndroidJavaObject @static = androidJavaClass3.GetStatic<AndroidJavaObject>("currentActivity");
+        @static.Call("startActivity", androidJavaObject);
+    }
+
+    public void postimage()
+    {
+        ShareImage(Application.persistentDataPath + "/t1.png", string.Empty, string.Empty, string.Empty);
+    }
+
+    public void capturephoto()
+    {
+        Flashimg.SetActive(value: true);
+        iTween.FadeTo(Flashimg, iTween.Hash("a", 1, "time", 0, "easetype", "easeinexpo"));
+        // Alpha jumps to 1, then after 0.02 s fades to 0 over 0.01 s, giving a brief flash.
+        iTween.FadeTo(Flashimg, iTween.Hash("a", 0, "time", 0.01, "delay", 0.02, "easetype", "easeoutexpo"));
+        blackbg.gameObject.SetActive(value: true);
+        // The coroutine runs synchronously up to its yield, so tex[0] and t1.png exist before
+        // applyphoto uses them.
+        StartCoroutine(Capturedata1());
+        applyphoto();
+    }
+
+    private void applyphoto()
+    {
+        Quads_g.SetActive(value: true);
+        photo_img.gameObject.GetComponent<MeshRenderer>().material.mainTexture = tex[0];
+        GameController.instance.char_obj.SetActive(value: false);
+    }
+
+    public IEnumerator Capturedata1()
+    {
+        // On a 1080-px-wide screen the texture is ceil(1080 / 1.8) = 600 px wide, and the read
+        // starts at x = 1080 / 4 = 270.
+        tex[0] = new Texture2D(Mathf.CeilToInt((float)Screen.width / 1.8f), Mathf.CeilToInt(Screen.height), TextureFormat.RGB24, mipChain: false, linear: false);
+        tex[0].ReadPixels(new Rect((float)Screen.width / 4f, 0f, Screen.width, Screen.height), 0, 0);
+        tex[0].Apply();
+        Photosarray[0] = tex[0].EncodeToPNG();
+        tex[0].LoadImage(Photosarray[0]);
+        byte[] bytes = tex[0].EncodeToPNG();
+        // postimage shares this same path, so a shared picture is attached only after a capture
+        // has written this file.
+        File.WriteAllBytes(Application.persistentDataPath + "/t1.png", bytes);
+        yield return new WaitForEndOfFrame();
+    }
+
+    public void Resetcapture()
+    {
+        for (int i = 0; i < Photosarray.Length; i++)
+        {
+            Photosarray[i] = null;
+        }
+    }
+}
