@@ -69,7 +69,7 @@ public class GameController : MonoBehaviour
 		iTween.MoveFrom(char_obj, iTween.Hash("x", -8, "time", 0.5, "delay", 0.1, "islocal", true));
 		donebtn.SetActive(false);
 		eff1.gameObject.SetActive(false);
-		ChangeBG.instance.changebgnow();
+		changebackground.instance.changebgnow();
 	}
 
 	public void donebtnActivate()

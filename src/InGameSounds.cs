@@ -33,7 +33,7 @@ public class InGameSounds : MonoBehaviour
 		instance = this;
 	}
 
-	public void PlaySound(int val, ulong delayyy)
+	public void PlaySound(int val, ulong delayyy = 0)
 	{
 		if (!RPlayer.obj.SOUNDSOURCE.isPlaying)
 		{

@@ -36,6 +36,7 @@ public class WatchVideoPop : MonoBehaviour
     public void WatchAndEarnDouble()
     {
         Debug.Log("Watch video And Earn Double Coins :: InGame ");
+        GirlGameConfigs.mee.showAnyRewardedVideo(GTARewardType.videoRewardCoinsDouble);
 
         CloseMe();
     }

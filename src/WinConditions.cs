@@ -34,7 +34,7 @@ public class WinConditions : MonoBehaviour
 		foreach (DeseaseType go in allThings)
 		{
 			#region Loop and Validate
-			if (go.myType == DeseaseType.ThisType.cavity)
+			if (go.myType == DeseaseType.ThisType.fungus1)
 				targetData[0]++;
 
 			if (go.myType == DeseaseType.ThisType.fungus2)

@@ -7,7 +7,19 @@ public class changebackground : MonoBehaviour {
     
     public int RandomNumber;
     public GameObject Bg1,Bg2,Bg3,bg4;
+    public static changebackground instance;
+
+        void Awake()
+        {
+            instance = this;
+        }
+
         void Start()
+        {
+            changebgnow();
+        }
+
+        public void changebgnow()
         {
 
             // Hide all of them first so that only the chosen one stays active.

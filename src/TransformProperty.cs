@@ -1,0 +1,6 @@
+public enum TransformProperty
+{
+    position,
+    rotation,
+    scale
+}
