@@ -633,7 +633,12 @@ namespace UnityEngine.SceneManagement
         public static event Events.UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
         /// <summary>Host API: registers a scene; its build makes the scene's objects as a scene file would.</summary>
-        public static void AddScene(string name, Action build) { scenes.Add(new KeyValuePair<string, Action>(name, build)); }
+        public static void AddScene(string name, Action build)
+        {
+            int index = scenes.FindIndex(s => s.Key == name);
+            if (index < 0) scenes.Add(new KeyValuePair<string, Action>(name, build));
+            else scenes[index] = new KeyValuePair<string, Action>(name, build);
+        }
 
         public static Scene GetActiveScene() { return active; }
         public static void LoadScene(string sceneName) { pending = sceneName; }

@@ -100,7 +100,7 @@ namespace UnityEngine
 
         static void Send(Collider to, string message, Collider other)
         {
-            if (!to || !other) return;
+            if (!to) return;
             foreach (MonoBehaviour mb in to.gameObject.components.OfType<MonoBehaviour>().ToList())
                 if (mb.awoken && !mb.destroyed) Engine.Call(mb, message, other);
         }
