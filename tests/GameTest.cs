@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
+using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -27,6 +30,24 @@ public abstract class GameTest : IDisposable
     }
 
     protected string Log { get { return log.ToString(); } }
+
+    protected int Count(string text) { return Regex.Matches(Log, Regex.Escape(text)).Count; }
+
+    /// <summary>The getWelcomeData answer: no menu ad, plus the given key and value pairs.</summary>
+    protected static string Welcome(params string[] pairs)
+    {
+        var data = new Dictionary<string, string> { ["mimg"] = "false" };
+        for (int i = 0; i + 1 < pairs.Length; i += 2) data[pairs[i]] = pairs[i + 1];
+        return JsonConvert.SerializeObject(new { FinalObj = JsonConvert.SerializeObject(data) });
+    }
+
+    /// <summary>A file:// address of a PNG of the given size.</summary>
+    protected static string Png(int size)
+    {
+        string path = Path.Combine(Directory.CreateTempSubdirectory("img").FullName, "i.png");
+        File.WriteAllBytes(path, new Texture2D(size, size).EncodeToPNG());
+        return "file://" + path;
+    }
 
     /// <summary>Registers the scenes (the first is the boot scene), loads one and runs its first frame.</summary>
     protected static void Load(string name, params (string name, Action build)[] scenes)
