@@ -60,7 +60,7 @@ namespace UnityEngine
         public virtual int height { get; protected set; }
     }
 
-    public enum TextureFormat { RGB24, ARGB32, RGBA32 }
+    public enum TextureFormat { RGB24 }
 
     public class Texture2D : Texture
     {
@@ -116,8 +116,7 @@ namespace UnityEngine
     public class Sprite : Object
     {
         public Texture2D texture { get; private set; }
-        public Rect rect { get; private set; }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture, rect = rect }; }
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture }; }
     }
 
     public class TextMesh : Component
@@ -136,9 +135,9 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public int particleCount { get; private set; }
-        public void Emit(int count) { particleCount += count; }
-        public void Stop() { particleCount = 0; }
+        internal int emitted;
+        public void Emit(int count) { emitted += count; }
+        public void Stop() { emitted = 0; }
     }
 
     public class AudioClip : Object
@@ -218,7 +217,7 @@ namespace UnityEngine
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         readonly Task<byte[]> fetch;
-        public string url { get; private set; }
+        readonly string url;
 
         public WWW(string url)
         {

@@ -187,7 +187,6 @@ namespace UnityEngine
 
         public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.owner == (object)this); }
         public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => i.owner == (object)this && i.method == methodName); }
-        public bool IsInvoking(string methodName) { return Engine.invokes.Any(i => i.owner == (object)this && i.method == methodName); }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -230,7 +229,6 @@ namespace UnityEngine
             get { return parentTransform is null ? local : parentTransform.position + local; }
             set { local = parentTransform is null ? value : value - parentTransform.position; }
         }
-        public Vector3 localEulerAngles { get { return eulerAngles; } set { eulerAngles = value; } }
         public Quaternion rotation { get { return Quaternion.Euler(eulerAngles); } set { eulerAngles = value.eulerAngles; } }
         public Vector3 lossyScale { get { return parentTransform is null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); } }
         public Vector3 up { get { float z = eulerAngles.z * Mathf.Deg2Rad; return new Vector3(-Mathf.Sin(z), Mathf.Cos(z), 0f); } }
@@ -261,7 +259,6 @@ namespace UnityEngine
             }
         }
 
-        public void SetParent(Transform p) { parent = p; }
         internal void Detach() { parentTransform?.children.Remove(this); parentTransform = null; }
     }
 
@@ -269,7 +266,6 @@ namespace UnityEngine
     {
         public static float time { get { return (float)Engine.now; } }
         public static float deltaTime { get; internal set; }
-        public static int frameCount { get { return Engine.frame; } }
     }
 
     /// <summary>The host's side of the engine: frames, time, scene builds and reset.</summary>
