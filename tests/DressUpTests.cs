@@ -127,6 +127,18 @@ public class DressUpTests : GameTest
     }
 
     [Fact]
+    public void LockStringsLockByCharacterAndBeyondTheirLength()
+    {
+        DressUpScene s = FromMenu();
+        Assert.True(s.game.isitLocked(1, 3));
+        Assert.False(s.game.isitLocked(1, 2));
+        Assert.True(s.game.isitLocked(2, 5));
+        Assert.Contains("ERROR__no of objects created more", Log);
+        s.game.unlockitem(3, 4);
+        Assert.Equal("00010", PlayerPrefsX.GetStringArray("AllObjs")[3]);
+    }
+
+    [Fact]
     public void J15_ObjectChangeControllerCyclesItsObjects()
     {
         DressUpScene s = FromMenu();
