@@ -437,7 +437,7 @@ namespace UnityEngine
                     var to = (Component)pair.Value;
                     for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
                         foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                            if (!(from is Transform && f.FieldType == typeof(List<Transform>)) && !(from is Transform && f.FieldType == typeof(Transform)))
+                            if (!(from is Transform && (f.FieldType == typeof(List<Transform>) || f.FieldType == typeof(Transform))))
                                 f.SetValue(to, Remap(f.GetValue(from), map));
                     if (from is Behaviour b) ((Behaviour)to).enabled = b.enabled;
                     to.OnCloned();

@@ -98,7 +98,7 @@ namespace UnityEngine
             return false;
         }
 
-        static void Send(Collider to, string message, Collider other)
+        static void Send(Collider to, string message, Collider other = null)
         {
             if (!to) return;
             foreach (MonoBehaviour mb in to.gameObject.components.OfType<MonoBehaviour>().ToList())
@@ -137,13 +137,6 @@ namespace UnityEngine
             touching = now;
         }
 
-        static void Message(Collider to, string message)
-        {
-            if (!to) return;
-            foreach (MonoBehaviour mb in to.gameObject.components.OfType<MonoBehaviour>().ToList())
-                if (mb.awoken && !mb.destroyed) Engine.Call(mb, message);
-        }
-
         internal static void Mouse()
         {
             Camera cam = Camera.main;
@@ -152,17 +145,17 @@ namespace UnityEngine
             if (Input.GetMouseButtonDown(0))
             {
                 pressed = under;
-                Message(pressed, "OnMouseDown");
+                Send(pressed, "OnMouseDown");
             }
-            else if (Input.GetMouseButton(0)) Message(pressed, "OnMouseDrag");
+            else if (Input.GetMouseButton(0)) Send(pressed, "OnMouseDrag");
             if (Input.GetMouseButtonUp(0))
             {
-                Message(pressed, "OnMouseUp");
+                Send(pressed, "OnMouseUp");
                 pressed = null;
             }
-            if (hovered != under) Message(hovered, "OnMouseExit");
+            if (hovered != under) Send(hovered, "OnMouseExit");
             hovered = under;
-            Message(hovered, "OnMouseOver");
+            Send(hovered, "OnMouseOver");
         }
 
         internal static void Clear() { touching.Clear(); hovered = pressed = null; }

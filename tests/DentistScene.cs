@@ -21,7 +21,6 @@ public class DentistScene
     public RPlayer player;
     public TeethController teeth;
     public MicroScope microscope;
-    public GameObject prefabs;
 
     static GameObject Collider(string name, GameObject parent, bool trigger, bool flat = false)
     {
@@ -69,7 +68,7 @@ public class DentistScene
     void Build(LevelsManager.LevelData data, (Kind kind, int strength)[] list)
     {
         Add<Camera>("Main Camera");
-        prefabs = Obj("Prefabs");
+        GameObject prefabs = Obj("Prefabs");
         prefabs.SetActive(false);
         var pool = Add<PoolingSystem>("Pool");
         pool.PooledPrefabs = new[] { "BlinkAnim", "bubbles", "microObjBlast" }.Select(n => Obj(n, prefabs)).ToArray();
