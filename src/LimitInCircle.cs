@@ -14,6 +14,7 @@ public class LimitInCircle : MonoBehaviour {
 		if(Input.GetMouseButton(0))
 		{
 			mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			mousePos.z = initialPos.z;
 			Vector3 dir = mousePos - initialPos;
 			dir = Vector3.ClampMagnitude(dir, 2f);
 			transform.position = Vector3.Lerp(transform.position, initialPos + dir, Time.deltaTime * 15);

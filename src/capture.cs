@@ -34,7 +34,7 @@ public class capture : MonoBehaviour
     {
         blackbg.gameObject.SetActive(value: false);
         tex[0] = new Texture2D(Mathf.CeilToInt((float)Screen.width / 5.2f), Mathf.CeilToInt(Screen.height), TextureFormat.RGB24, mipChain: false, linear: false);
-        tex[0].ReadPixels(new Rect((float)Screen.width / 5.2f, 0f, Screen.width, Screen.height), 0, 0);
+        tex[0].ReadPixels(new Rect((float)Screen.width / 5.2f, 0f, tex[0].width, Screen.height), 0, 0);
         tex[0].Apply();
         Photosarray[0] = tex[0].EncodeToPNG();
         tex[0].LoadImage(Photosarray[0]);
@@ -82,10 +82,8 @@ public class capture : MonoBehaviour
         // Alpha jumps to 1, then after 0.02 s fades to 0 over 0.01 s, giving a brief flash.
         iTween.FadeTo(Flashimg, iTween.Hash("a", 0, "time", 0.01, "delay", 0.02, "easetype", "easeoutexpo"));
         blackbg.gameObject.SetActive(value: true);
-        // The coroutine runs synchronously up to its yield, so tex[0] and t1.png exist before
-        // applyphoto uses them.
+        // The screen is read at the end of this frame; then applyphoto shows tex[0].
         StartCoroutine(Capturedata1());
-        applyphoto();
     }
 
     private void applyphoto()
@@ -97,10 +95,11 @@ public class capture : MonoBehaviour
 
     public IEnumerator Capturedata1()
     {
+        yield return new WaitForEndOfFrame();
         // On a 1080-px-wide screen the texture is ceil(1080 / 1.8) = 600 px wide, and the read
-        // starts at x = 1080 / 4 = 270.
+        // starts at x = 1080 / 4 = 270 and takes the texture's width.
         tex[0] = new Texture2D(Mathf.CeilToInt((float)Screen.width / 1.8f), Mathf.CeilToInt(Screen.height), TextureFormat.RGB24, mipChain: false, linear: false);
-        tex[0].ReadPixels(new Rect((float)Screen.width / 4f, 0f, Screen.width, Screen.height), 0, 0);
+        tex[0].ReadPixels(new Rect((float)Screen.width / 4f, 0f, tex[0].width, Screen.height), 0, 0);
         tex[0].Apply();
         Photosarray[0] = tex[0].EncodeToPNG();
         tex[0].LoadImage(Photosarray[0]);
@@ -108,7 +107,7 @@ public class capture : MonoBehaviour
         // postimage shares this same path, so a shared picture is attached only after a capture
         // has written this file.
         File.WriteAllBytes(Application.persistentDataPath + "/t1.png", bytes);
-        yield return new WaitForEndOfFrame();
+        applyphoto();
     }
 
     public void Resetcapture()

@@ -12,8 +12,8 @@ public class levelsanim : MonoBehaviour {
 
     private void OnEnable()
     {
-        // Grows to 1.3 times the current scale and back, 4 seconds each way.
-        iTween.ScaleTo(gameObject, iTween.Hash("scale", this.transform.localScale * 1.3f, "time", 4, "loopType", iTween.LoopType.pingPong, "easeType", iTween.EaseType.linear));
+        // Grows to 1.3 times the saved scale and back, 4 seconds each way.
+        iTween.ScaleTo(gameObject, iTween.Hash("scale", orgScale * 1.3f, "time", 4, "loopType", iTween.LoopType.pingPong, "easeType", iTween.EaseType.linear));
     }
 
     private void OnMouseDown()

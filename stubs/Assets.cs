@@ -67,7 +67,15 @@ namespace UnityEngine
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
         public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain, bool linear = false) : this(width, height) { }
 
-        public void ReadPixels(Rect source, int destX, int destY) { }
+        /// <summary>As on a device: the screen is readable only at the end of a frame, and only within
+        /// the screen and this texture; otherwise an error is logged.</summary>
+        public void ReadPixels(Rect source, int destX, int destY)
+        {
+            if (!Engine.endOfFrame) Debug.LogError("ReadPixels called outside the end of a frame");
+            if (source.x < 0 || source.y < 0 || source.x + source.width > Screen.width || source.y + source.height > Screen.height
+                || destX + source.width > width || destY + source.height > height)
+                Debug.LogError("ReadPixels out of bounds");
+        }
         public void Apply() { }
 
         /// <summary>A real PNG of this size; the pixels are blank (black, opaque).</summary>

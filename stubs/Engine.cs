@@ -283,7 +283,8 @@ namespace UnityEngine
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         internal static double now;
         internal static int frame;
-        static bool building, endOfFrame;
+        static bool building;
+        internal static bool endOfFrame;
 
         internal static void Added(Component c)
         {

@@ -72,6 +72,10 @@ public class BehaviourTests : GameTest
         Assert.Equal(1.3f, anim.transform.localScale.x, 3);
         Engine.Run(2f);
         Assert.Equal(1.15f, anim.transform.localScale.x, 2);
+        anim.gameObject.SetActive(false);
+        anim.gameObject.SetActive(true);
+        Engine.Run(4f);
+        Assert.InRange(anim.transform.localScale.x, 1f, 1.3f);
         Point(Vector3.zero, true);
         Engine.Step();
         Assert.Equal(Vector3.one, anim.transform.localScale);
@@ -115,7 +119,7 @@ public class BehaviourTests : GameTest
         Point(new Vector3(4f, 0f, 0f), true);
         Engine.Run(1f);
         Assert.Equal(2f, limit.transform.position.magnitude, 3);
-        Assert.True(limit.transform.position.x > 0.5f);
+        Assert.Equal(2f, limit.transform.position.x, 3);
         Point(new Vector3(4f, 0f, 0f), false);
         Engine.Run(1f);
         Assert.Equal(0f, limit.transform.position.x, 3);

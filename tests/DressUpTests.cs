@@ -208,6 +208,7 @@ public class DressUpTests : GameTest
         Assert.Equal(720, png[22] << 8 | png[23]);
         Assert.True(s.photo.Quads_g.activeSelf);
         Assert.Equal(712, s.photo.photo_img.GetComponent<MeshRenderer>().material.mainTexture.width);
+        Assert.DoesNotContain("Error: ReadPixels", Log);
         Assert.False(s.game.char_obj.activeSelf || s.complete.canvas_lc.activeSelf);
 
         GameObject share = Scenes.Add<BoxCollider>("sharebtn").gameObject;

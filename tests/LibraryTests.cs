@@ -21,6 +21,7 @@ public class LibraryTests : GameTest
         report.TestComplete("failing", UUnitFinishState.FAILED, 1, "boom", "trace");
         Assert.Equal(1, report.InternalReport.failures);
         Assert.Equal("FAILED", report.InternalReport.testResults[3].failureText);
+        Assert.Equal("trace", report.InternalReport.testResults[3].stacktrace);
 
         var green = new UUnitTestReport("Green");
         green.TestStarted();
