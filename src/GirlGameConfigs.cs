@@ -220,7 +220,7 @@ public class GirlGameConfigs : MonoBehaviour {
             {
                 Debug.Log(SimpleJson.SerializeObject(result));
                 JsonObject jsonResult = (JsonObject)result.FunctionResult;
-                if (jsonResult != null)
+                if (jsonResult != null && jsonResult.ContainsKey("FinalObj"))
                 {
                     object FinalObjj;
                     jsonResult.TryGetValue("FinalObj", out FinalObjj);
@@ -272,7 +272,7 @@ public class GirlGameConfigs : MonoBehaviour {
         }
         Debug.Log("Cloud needRotation=" + needAdRotation);
 
-        if (dataa["mimg"] != "false" && PlayerPrefs.GetString(NoAdsDone) != "true")
+        if (dataa.ContainsKey("mimg") && dataa["mimg"] != "false" && PlayerPrefs.GetString(NoAdsDone) != "true")
         {
             Debug.Log("dataa [mimg]=" + dataa["mimg"]);
             string[] res = dataa["mimg"].Split(Seps, StringSplitOptions.RemoveEmptyEntries);
@@ -807,7 +807,7 @@ public class GirlGameConfigs : MonoBehaviour {
                 jarToast("Watched Vungle Video add Reward here...");
             }
         }
-        else
+        else if (isVunglerewardednow)
         {
             onVideoRewarded(false);
         }
@@ -1032,7 +1032,7 @@ public class GirlGameConfigs : MonoBehaviour {
     {
         byte[] b = texture.EncodeToPNG();
         string result = Convert.ToBase64String(b);
-        StartShareIntent(caption, message, subject, result, packageNamePattern, GirlGameConfigs.JPG, false);
+        StartShareIntent(caption, message, subject, result, packageNamePattern, GirlGameConfigs.PNG, false);
     }
     private IEnumerator PostScreenshot()
     {
@@ -1258,7 +1258,7 @@ public class GirlGameConfigs : MonoBehaviour {
     }
     public void shareunlock()
     {
-        string url = "https://www.facebook.com/sharer/sharer.php?u=" + Uri.EscapeUriString(uponsharelink);
+        string url = "https://www.facebook.com/sharer/sharer.php?u=" + Uri.EscapeDataString(uponsharelink);
         Application.OpenURL(url);
     }
     public void shareFB(string msg = "")
@@ -1471,13 +1471,13 @@ public class GirlGameConfigs : MonoBehaviour {
     {
         Debug.Log(SimpleJson.SerializeObject(result));
         JsonObject jsonResult = (JsonObject)result.FunctionResult;
-        if (jsonResult != null)
+        if (jsonResult != null && jsonResult.ContainsKey("FinalObj"))
         {
             object FinalObjj;
             jsonResult.TryGetValue("FinalObj", out FinalObjj);
             Debug.Log("got menu AddInUnity=" + FinalObjj.ToString());
             Dictionary<string, string> finalDataDictionary = SimpleJson.DeserializeObject<Dictionary<string, string>>(FinalObjj.ToString(), PlayFabUtil.ApiSerializerStrategy);
-            if (finalDataDictionary["internalad"] != "false")
+            if (finalDataDictionary.ContainsKey("internalad") && finalDataDictionary["internalad"] != "false")
             {
                 Debug.Log("dataa [internalad]=" + finalDataDictionary["internalad"]);
                 string[] res = finalDataDictionary["internalad"].Split(Seps, StringSplitOptions.RemoveEmptyEntries);
@@ -1568,9 +1568,9 @@ public class GirlGameConfigs : MonoBehaviour {
             }
         }
         (new AndroidJavaClass("com.example.passmsg.MainActivity")).CallStatic("CancleAllLocalNotifs");
-        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, 3)] + gameName, gameName, 86400000);
-        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, 3)] + gameName, gameName, 172800000);
-        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, 3)] + gameName, gameName, 259200000);
+        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, 4)] + gameName, gameName, 86400000);
+        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, 4)] + gameName, gameName, 172800000);
+        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, 4)] + gameName, gameName, 259200000);
     }
     public string LocalIPAddress()
     {

@@ -323,7 +323,7 @@ public class NewUI : MonoBehaviour
 			(PlayFab.ClientModels.ExecuteCloudScriptResult result) => {				
 				Debug.Log (PlayFab.SimpleJson.SerializeObject(result));
 				PlayFab.Json.JsonObject jsonResult = (PlayFab.Json.JsonObject)result.FunctionResult;
-				if (jsonResult != null) {
+				if (jsonResult != null && jsonResult.ContainsKey ("FinalObj")) {
 					object messageValue;
 					jsonResult.TryGetValue ("FinalObj", out messageValue);
 					Debug.Log ("got menu AddInUnity=" + messageValue.ToString());					

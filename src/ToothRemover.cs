@@ -41,6 +41,7 @@ public class ToothRemover : MonoBehaviour {
 			targetType.gameObject.AddComponent<Rigidbody2D>();
 			Collider2D col = targetType.gameObject.GetComponent<Collider2D>();
 			targetType.DestroyMe(1);
+			FreeHands();
 		}
 	}
 

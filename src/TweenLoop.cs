@@ -45,7 +45,7 @@ public class TweenLoop : MonoBehaviour
         transform.localScale = orgScale;
         if (GetComponent<Image>())
         {
-            GetComponent<Image>().color = Color.white;
+            GetComponent<Image>().color = orgColor;
         }
     }
     void OnDisable()
@@ -53,7 +53,7 @@ public class TweenLoop : MonoBehaviour
         transform.localScale = orgScale;
         if (GetComponent<Image>())
         {
-            GetComponent<Image>().color = Color.white;
+            GetComponent<Image>().color = orgColor;
         }
     }
 }

@@ -221,7 +221,7 @@ public class PublisherTests : GameTest
         Assert.Contains("shareFB(" + g.uponsharelink + ")", Log);
         Assert.Contains("shareFBMessenger(hi)", Log);
         g.shareunlock();
-        Assert.Contains("OpenURL https://www.facebook.com/sharer/sharer.php?u=" + g.uponsharelink, Log);
+        Assert.Contains("OpenURL https://www.facebook.com/sharer/sharer.php?u=" + System.Uri.EscapeDataString(g.uponsharelink), Log);
         g.ShareScreehshotFullScreen();
         Assert.DoesNotContain("StartShareIntentMedia", Log);
         Engine.Step();
@@ -241,7 +241,7 @@ public class PublisherTests : GameTest
         Assert.Contains("getLocalNotifValues()", Log);
         Assert.Contains("CancleAllLocalNotifs()", Log);
         foreach (string ms in new[] { "86400000", "172800000", "259200000" })
-            Assert.Matches("createLocalNotification\\(\\d+ Free Coins, .*Dentist, Dentist, " + ms + "\\)", Log);
+            Assert.Matches("createLocalNotification\\((\\d+ Free Coins, .*|Watch Video Now )Dentist, Dentist, " + ms + "\\)", Log);
         Assert.DoesNotContain("coins#######", Log);
     }
 
