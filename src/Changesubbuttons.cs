@@ -67,7 +67,7 @@ public class Changesubbuttons : MonoBehaviour
 		int childCount = btn_group.transform.childCount;
 		for (int i = childCount - 1; i > 0; i--)
 		{
-			UnityEngine.Object.Destroy(btn_group.transform.GetChild(i).gameObject);
+			Destroy(btn_group.transform.GetChild(i).gameObject);
 		}
 	}
 
@@ -83,19 +83,19 @@ public class Changesubbuttons : MonoBehaviour
 		myDat[itemNum].thisObj_trans = new Transform[lengthofSubgroup];
 		for (int i = 0; i < lengthofSubgroup; i++)
 		{
-			GameObject btn_ = UnityEngine.Object.Instantiate(subbtn);
+			GameObject btn_ = Instantiate(subbtn);
 			btn_.transform.parent = btn_group.transform;
 			btn_.transform.localScale = Vector3.one;
-			btn_.gameObject.GetComponent<Image>().sprite = myDat[itemNum].thisObj[i];
-			myDat[itemNum].thisObj_trans[i] = btn_.gameObject.transform;
-			btn_.gameObject.GetComponent<SubbtnsClick>().objnum = i;
+			btn_.GetComponent<Image>().sprite = myDat[itemNum].thisObj[i];
+			myDat[itemNum].thisObj_trans[i] = btn_.transform;
+			btn_.GetComponent<SubbtnsClick>().objnum = i;
 			if (!myDat[itemNum].colorbox)
 			{
 				GameController.instance.deactiveColorSlider();
 			}
-			btn_.gameObject.GetComponent<Button>().onClick.AddListener(delegate
+			btn_.GetComponent<Button>().onClick.AddListener(delegate
 			{
-				Changesubbuttons.instance.Assigntexture(itemNum, btn_.gameObject.GetComponent<SubbtnsClick>().objnum, myDat[itemNum].colorbox);
+				Changesubbuttons.instance.Assigntexture(itemNum, btn_.GetComponent<SubbtnsClick>().objnum, myDat[itemNum].colorbox);
 			});
 			Transform child = btn_.transform.GetChild(0);
 			if (GameController.instance.isitLocked(itemNum, i))

@@ -108,11 +108,11 @@ public class DeseaseType : MonoBehaviour
 		if (myStrength <= 0)
 		{
 			DestroyMe(1f);
-			if (base.GetComponent<Rigidbody>() == null)
+			if (GetComponent<Rigidbody>() == null)
 			{
-				base.gameObject.AddComponent<Rigidbody>();
-				Collider component = base.gameObject.GetComponent<Collider>();
-				UnityEngine.Object.Destroy(component);
+				gameObject.AddComponent<Rigidbody>();
+				Collider component = gameObject.GetComponent<Collider>();
+				Destroy(component);
 			}
 		}
 	}
@@ -147,7 +147,7 @@ public class DeseaseType : MonoBehaviour
 	private void mouthInjuryFun()
 	{
 		DestroyMe(2f);
-		iTween.FadeTo(base.gameObject, iTween.Hash("a", 0, "time", 1.5f));
+		iTween.FadeTo(gameObject, iTween.Hash("a", 0, "time", 1.5f));
 	}
 
 	private void WaterFillFun()
@@ -171,7 +171,7 @@ public class DeseaseType : MonoBehaviour
 	public void infectionBubbleFun()
 	{
 		myStrength--;
-		base.transform.localScale -= Vector3.one * 0.01f;
+		transform.localScale -= Vector3.one * 0.01f;
 		if (myStrength <= 0f)
 		{
 			DestroyMe(0f);
@@ -181,12 +181,12 @@ public class DeseaseType : MonoBehaviour
 	public void DestroyMe(float Delayy)
 	{
 		WinConditions.instance.StartCoroutine(WinConditions.instance.CalculateLeft(Delayy));
-		Object.Destroy(base.gameObject, Delayy);
+		Destroy(gameObject, Delayy);
 		if (gob == null)
 		{
-			gob = EffectsController.instance.ShowEffect("BlinkAnim", base.transform.position);
+			gob = EffectsController.instance.ShowEffect("BlinkAnim", transform.position);
 		}
-		if ((bool)RPlayer.obj)
+		if (RPlayer.obj)
 		{
 			RPlayer.obj.PlaySource3Clip(1, 0uL, " no char sound");
 		}

@@ -71,7 +71,7 @@ public class DragObjectBase : MonoBehaviour {
                 // clone, and unable to clone again.
                 if (ShouldClone)
                 {
-                    GameObject cloneObj = (GameObject)Instantiate(cloneObject);
+                    GameObject cloneObj = Instantiate(cloneObject);
                     cloneObj.GetComponent<DragObjectBase>().ShouldClone = false;
                     cloneObj.GetComponent<DragObjectBase>().once = false;
                     cloneObj.GetComponent<DragObjectBase>().hits = true;

@@ -29,6 +29,6 @@ public class EyelashAnim : MonoBehaviour
 	private void animdone()
 	{
 		Changesubbuttons.instance.gotoEyelashesAnim(_itemnum, _btnno, _colorbox);
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 }

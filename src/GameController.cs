@@ -32,11 +32,11 @@ public class GameController : MonoBehaviour
 
 	private void Awake()
 	{
-		if ((bool)GirlGameConfigs.mee)
+		if (GirlGameConfigs.mee)
 		{
 			GirlGameConfigs.mee.showRotationAds(1, AdsPageType.ingame, false);
 		}
-		if ((bool)LoopSoundManager.Instance && (bool)SoundManager.Instance)
+		if (LoopSoundManager.Instance && SoundManager.Instance)
 		{
 			LoopSoundManager.Instance.Playclip(SoundManager.Instance.Clips[1]);
 		}
@@ -146,7 +146,7 @@ public class GameController : MonoBehaviour
 
 	private void callads()
 	{
-		if ((bool)GirlGameConfigs.mee)
+		if (GirlGameConfigs.mee)
 		{
 			Invoke("showads", 1f);
 		}
@@ -156,7 +156,7 @@ public class GameController : MonoBehaviour
 	{
 		Invoke("callads", 3f);
 		LoopSoundManager.Instance.Pause();
-		if ((bool)SoundManager.Instance)
+		if (SoundManager.Instance)
 		{
 			SoundManager.Instance.PlayAudioClip(SoundManager.Instance.Clips[2], 1f);
 			Invoke("playbgContinue", 6f);

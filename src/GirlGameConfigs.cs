@@ -1040,7 +1040,7 @@ public class GirlGameConfigs : MonoBehaviour {
         int width = Screen.width;
         int height = Screen.height;
         Texture2D tex = new Texture2D(width, height, TextureFormat.RGB24, false);
-        tex.ReadPixels(new Rect(0f, 0f, (float)width, (float)height), 0, 0);
+        tex.ReadPixels(new Rect(0f, 0f, width, height), 0, 0);
         tex.Apply();
         StartShareIntent("Hello Share Intent", "This is my text to share", tex, string.Empty);
         UnityEngine.Object.Destroy(tex);

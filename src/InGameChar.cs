@@ -23,7 +23,7 @@ public class InGameChar : MonoBehaviour
 
 	private void ScareAnim()
 	{
-		if ((bool)myAnim)
+		if (myAnim)
 		{
 			myAnim.SetInteger("CharState", 1);
 		}
@@ -31,7 +31,7 @@ public class InGameChar : MonoBehaviour
 
 	private void NormalAnim()
 	{
-		if ((bool)myAnim)
+		if (myAnim)
 		{
 			myAnim.SetInteger("CharState", 0);
 		}

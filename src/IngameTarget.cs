@@ -37,7 +37,7 @@ public class IngameTarget : MonoBehaviour
 	private void Awake()
 	{
 		instance = this;
-		orgPos = base.transform.localPosition;
+		orgPos = transform.localPosition;
 		HideTargPanel();
 	}
 
@@ -62,12 +62,12 @@ public class IngameTarget : MonoBehaviour
 			{
 				continue;
 			}
-			GameObject gameObject = Object.Instantiate(myTile);
+			GameObject gameObject = Instantiate(myTile);
 			gameObject.name = "Tile" + i;
-			gameObject.transform.parent = base.transform;
+			gameObject.transform.parent = transform;
 			gameObject.transform.localScale = Vector3.one;
 			gameObject.SetActive(true);
-			gameObject.transform.localPosition = myTile.transform.localPosition + base.transform.up * (num * 100);
+			gameObject.transform.localPosition = myTile.transform.localPosition + transform.up * (num * 100);
 			gameObject.GetComponentInChildren<Text>().text = WinConditions.instance.targetData[i] + string.Empty;
 			myTiles.Add(gameObject);
 			Debug.Log("val" + num);
@@ -105,13 +105,13 @@ public class IngameTarget : MonoBehaviour
 
 	private void HideTargPanel()
 	{
-		iTween.Stop(base.gameObject);
-		base.transform.localPosition = new Vector3(150f, 0f, 0f);
+		iTween.Stop(gameObject);
+		transform.localPosition = new Vector3(150f, 0f, 0f);
 	}
 
 	private void ShowTargetPanel()
 	{
-		iTween.Stop(base.gameObject);
-		iTween.MoveTo(base.gameObject, iTween.Hash("x", -25, "time", 0.5f, "islocal", true));
+		iTween.Stop(gameObject);
+		iTween.MoveTo(gameObject, iTween.Hash("x", -25, "time", 0.5f, "islocal", true));
 	}
 }

@@ -56,12 +56,12 @@ public class Menupage : MonoBehaviour {
 	}
 	void menuanim(){
 		iTween.FadeFrom(bg.gameObject,iTween.Hash("alpha",200,"time",0.5f,"delay",0.2));
-		iTween.MoveFrom(title, iTween.Hash("y", (float)800, "time", 0.5, "delay", 0.5, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
-		iTween.MoveFrom(charimg, iTween.Hash("x", (float)-800, "time", 0.5, "delay", 1.5, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
-		iTween.MoveFrom(char1, iTween.Hash("x", (float)-800, "time", 1.5, "delay", 1.5, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
-		iTween.MoveFrom(playbtn, iTween.Hash("x", (float)600, "time", 0.5, "delay", 1, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
-		iTween.MoveFrom(settingsbtn, iTween.Hash("x", (float)310, "time", 0.5, "delay", 2, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
-		iTween.MoveFrom(storebtn, iTween.Hash("x", (float)600, "time", 0.5, "delay", 1.5, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
+		iTween.MoveFrom(title, iTween.Hash("y", 800f, "time", 0.5, "delay", 0.5, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
+		iTween.MoveFrom(charimg, iTween.Hash("x", -800f, "time", 0.5, "delay", 1.5, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
+		iTween.MoveFrom(char1, iTween.Hash("x", -800f, "time", 1.5, "delay", 1.5, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
+		iTween.MoveFrom(playbtn, iTween.Hash("x", 600f, "time", 0.5, "delay", 1, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
+		iTween.MoveFrom(settingsbtn, iTween.Hash("x", 310f, "time", 0.5, "delay", 2, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
+		iTween.MoveFrom(storebtn, iTween.Hash("x", 600f, "time", 0.5, "delay", 1.5, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
 
 		iTween.ScaleFrom(playbtn, iTween.Hash("x", 0.01, "y", 0.01, "time", 0.5, "delay", 1, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
 		iTween.ScaleFrom(settingsbtn, iTween.Hash("x", 0.01, "y", 0.01, "time", 0.5, "delay", 2, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
@@ -116,7 +116,7 @@ public class Menupage : MonoBehaviour {
 	}
 	void playtitle2(){
 		Invoke("playtitle",1.3f);
-		iTween.MoveTo(title, iTween.Hash("y", (float)24, "time", 1.5, "delay", 0, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
+		iTween.MoveTo(title, iTween.Hash("y", 24f, "time", 1.5, "delay", 0, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
 	}
 
 	void PlayBtnAnim(){

@@ -14,17 +14,17 @@ public class adjustToScreen : MonoBehaviour
     {
         // Only x is remapped; y and z stay as placed. This runs once, so later moves are not
         // readjusted.
-        base.transform.position = new Vector3(UIResolutionSet.newPosX(base.transform.position.x), base.transform.position.y, base.transform.position.z);
+        transform.position = new Vector3(UIResolutionSet.newPosX(transform.position.x), transform.position.y, transform.position.z);
         // ShouldScale takes precedence: with both flags set, only the x scale changes.
-        if (this.ShouldScale)
+        if (ShouldScale)
         {
-            Vector3 localScale = new Vector3(UIResolutionSet.newScaleValue(base.transform.localScale.x), base.transform.localScale.y, base.transform.localScale.z);
-            base.transform.localScale = localScale;
+            Vector3 localScale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), transform.localScale.y, transform.localScale.z);
+            transform.localScale = localScale;
         }
-        else if (this.scalexy)
+        else if (scalexy)
         {
-            Vector3 localScale2 = new Vector3(UIResolutionSet.newScaleValue(base.transform.localScale.x), UIResolutionSet.newScaleValue(base.transform.localScale.y), base.transform.localScale.z);
-            base.transform.localScale = localScale2;
+            Vector3 localScale2 = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), UIResolutionSet.newScaleValue(transform.localScale.y), transform.localScale.z);
+            transform.localScale = localScale2;
         }
     }
 

@@ -26,20 +26,20 @@ public class capture : MonoBehaviour
         instance = this;
         // Clears slots left from an earlier scene, since the static array outlives it.
         Resetcapture();
-        Flashimg.SetActive(value: false);
-        Quads_g.SetActive(value: false);
+        Flashimg.SetActive(false);
+        Quads_g.SetActive(false);
     }
 
     private void capkk()
     {
-        blackbg.gameObject.SetActive(value: false);
-        tex[0] = new Texture2D(Mathf.CeilToInt((float)Screen.width / 5.2f), Mathf.CeilToInt(Screen.height), TextureFormat.RGB24, mipChain: false, linear: false);
-        tex[0].ReadPixels(new Rect((float)Screen.width / 5.2f, 0f, tex[0].width, Screen.height), 0, 0);
+        blackbg.SetActive(false);
+        tex[0] = new Texture2D(Mathf.CeilToInt(Screen.width / 5.2f), Mathf.CeilToInt(Screen.height), TextureFormat.RGB24, mipChain: false, linear: false);
+        tex[0].ReadPixels(new Rect(Screen.width / 5.2f, 0f, tex[0].width, Screen.height), 0, 0);
         tex[0].Apply();
         Photosarray[0] = tex[0].EncodeToPNG();
         tex[0].LoadImage(Photosarray[0]);
-        Quads_g.SetActive(value: true);
-        photo_img.gameObject.GetComponent<MeshRenderer>().material.mainTexture = tex[0];
+        Quads_g.SetActive(true);
+        photo_img.GetComponent<MeshRenderer>().material.mainTexture = tex[0];
     }
 
     public static void ShareImage(string imageFileName, string subject, string title, string message)
@@ -77,20 +77,20 @@ public class capture : MonoBehaviour
 
     public void capturephoto()
     {
-        Flashimg.SetActive(value: true);
+        Flashimg.SetActive(true);
         iTween.FadeTo(Flashimg, iTween.Hash("a", 1, "time", 0, "easetype", "easeinexpo"));
         // Alpha jumps to 1, then after 0.02 s fades to 0 over 0.01 s, giving a brief flash.
         iTween.FadeTo(Flashimg, iTween.Hash("a", 0, "time", 0.01, "delay", 0.02, "easetype", "easeoutexpo"));
-        blackbg.gameObject.SetActive(value: true);
+        blackbg.SetActive(true);
         // The screen is read at the end of this frame; then applyphoto shows tex[0].
         StartCoroutine(Capturedata1());
     }
 
     private void applyphoto()
     {
-        Quads_g.SetActive(value: true);
-        photo_img.gameObject.GetComponent<MeshRenderer>().material.mainTexture = tex[0];
-        GameController.instance.char_obj.SetActive(value: false);
+        Quads_g.SetActive(true);
+        photo_img.GetComponent<MeshRenderer>().material.mainTexture = tex[0];
+        GameController.instance.char_obj.SetActive(false);
     }
 
     public IEnumerator Capturedata1()
@@ -98,8 +98,8 @@ public class capture : MonoBehaviour
         yield return new WaitForEndOfFrame();
         // On a 1080-px-wide screen the texture is ceil(1080 / 1.8) = 600 px wide, and the read
         // starts at x = 1080 / 4 = 270 and takes the texture's width.
-        tex[0] = new Texture2D(Mathf.CeilToInt((float)Screen.width / 1.8f), Mathf.CeilToInt(Screen.height), TextureFormat.RGB24, mipChain: false, linear: false);
-        tex[0].ReadPixels(new Rect((float)Screen.width / 4f, 0f, tex[0].width, Screen.height), 0, 0);
+        tex[0] = new Texture2D(Mathf.CeilToInt(Screen.width / 1.8f), Mathf.CeilToInt(Screen.height), TextureFormat.RGB24, mipChain: false, linear: false);
+        tex[0].ReadPixels(new Rect(Screen.width / 4f, 0f, tex[0].width, Screen.height), 0, 0);
         tex[0].Apply();
         Photosarray[0] = tex[0].EncodeToPNG();
         tex[0].LoadImage(Photosarray[0]);
