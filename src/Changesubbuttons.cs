@@ -64,8 +64,7 @@ public class Changesubbuttons : MonoBehaviour
 
 	private void Delete_subbtns()
 	{
-		int childCount = btn_group.transform.childCount;
-		for (int i = childCount - 1; i > 0; i--)
+		for (int i = btn_group.transform.childCount - 1; i > 0; i--)
 		{
 			Destroy(btn_group.transform.GetChild(i).gameObject);
 		}

@@ -111,8 +111,7 @@ public class DeseaseType : MonoBehaviour
 			if (GetComponent<Rigidbody>() == null)
 			{
 				gameObject.AddComponent<Rigidbody>();
-				Collider component = gameObject.GetComponent<Collider>();
-				Destroy(component);
+				Destroy(GetComponent<Collider>());
 			}
 		}
 	}

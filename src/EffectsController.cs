@@ -11,7 +11,6 @@ public class EffectsController : MonoBehaviour
 
 	public GameObject ShowEffect(string str, Vector3 pos)
 	{
-		GameObject result = PoolingSystem.Instance.InstantiateAPS(str, pos, Quaternion.identity);
-		return result;
+		return PoolingSystem.Instance.InstantiateAPS(str, pos, Quaternion.identity);
 	}
 }

@@ -85,10 +85,7 @@ public class GameController : MonoBehaviour
 	{
 		Debug.Log("pls watch video  ");
 		arr_obj = PlayerPrefsX.GetStringArray("AllObjs");
-		string text = arr_obj[itemNum];
-		string str = text.Remove(objno, 1);
-		str = str.Insert(objno, "0");
-		arr_obj[itemNum] = str;
+		arr_obj[itemNum] = arr_obj[itemNum].Remove(objno, 1).Insert(objno, "0");
 		PlayerPrefsX.SetStringArray("AllObjs", arr_obj);
 		arr_obj = PlayerPrefsX.GetStringArray("AllObjs");
 	}

@@ -777,8 +777,7 @@ public class GirlGameConfigs : MonoBehaviour {
     
     void showAbMobAdFinal5()
     {
-        string adShowJarStatus = string.Empty;
-        adShowJarStatus = (new AndroidJavaClass("com.example.passmsg.MainActivity")).CallStatic<string>("SHOWADMOB");
+        string adShowJarStatus = (new AndroidJavaClass("com.example.passmsg.MainActivity")).CallStatic<string>("SHOWADMOB");
         if (adShowJarStatus.Length > 2)
         {
             adshowenAt = Time.time;
@@ -1188,8 +1187,7 @@ public class GirlGameConfigs : MonoBehaviour {
     }
     private IEnumerator clickstore(string to, string typee)
     {
-        WWW www;
-        www = new WWW("http://games-portal.example/gamedownload/click.php?click_from=" + packageID + "&click_to=" + to + "&click_type=" + typee);
+        WWW www = new WWW("http://games-portal.example/gamedownload/click.php?click_from=" + packageID + "&click_to=" + to + "&click_type=" + typee);
         yield return www;
 
         if (www.error == null)
@@ -1203,8 +1201,7 @@ public class GirlGameConfigs : MonoBehaviour {
     }
     private IEnumerator installstore()
     {
-        WWW www;
-        www = new WWW("http://games-portal.example/gamedownload/installcount.php?gamesid=" + packageID);
+        WWW www = new WWW("http://games-portal.example/gamedownload/installcount.php?gamesid=" + packageID);
         yield return www;
 
         if (www.error == null)
@@ -1574,9 +1571,8 @@ public class GirlGameConfigs : MonoBehaviour {
     }
     public string LocalIPAddress()
     {
-        System.Net.IPHostEntry host;
         string localIP = "";
-        host = System.Net.Dns.GetHostEntry(System.Net.Dns.GetHostName());
+        System.Net.IPHostEntry host = System.Net.Dns.GetHostEntry(System.Net.Dns.GetHostName());
         foreach (System.Net.IPAddress ip in host.AddressList)
         {
             if (ip.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)

@@ -72,7 +72,6 @@ public class Remover : MonoBehaviour {
                 if (targetType.gameObject.GetComponent<Rigidbody>() == null) 
                 {
                     targetType.gameObject.AddComponent<Rigidbody>() ;
-                    Collider cold = targetType.gameObject.GetComponent<Collider>();
                     targetType.DestroyMe(0.2f);
                 }
 

@@ -39,7 +39,6 @@ public class ToothRemover : MonoBehaviour {
 		}
 		if(Input.GetMouseButtonUp(0) && targetType && targetType.gameObject.GetComponent<Rigidbody2D>()==null){
 			targetType.gameObject.AddComponent<Rigidbody2D>();
-			Collider2D col = targetType.gameObject.GetComponent<Collider2D>();
 			targetType.DestroyMe(1);
 			FreeHands();
 		}

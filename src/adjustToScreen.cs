@@ -18,13 +18,11 @@ public class adjustToScreen : MonoBehaviour
         // ShouldScale takes precedence: with both flags set, only the x scale changes.
         if (ShouldScale)
         {
-            Vector3 localScale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), transform.localScale.y, transform.localScale.z);
-            transform.localScale = localScale;
+            transform.localScale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), transform.localScale.y, transform.localScale.z);
         }
         else if (scalexy)
         {
-            Vector3 localScale2 = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), UIResolutionSet.newScaleValue(transform.localScale.y), transform.localScale.z);
-            transform.localScale = localScale2;
+            transform.localScale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), UIResolutionSet.newScaleValue(transform.localScale.y), transform.localScale.z);
         }
     }
 

@@ -53,10 +53,7 @@ public class capture : MonoBehaviour
         androidJavaObject.Call<AndroidJavaObject>("putExtra", androidJavaClass.GetStatic<string>("EXTRA_TEXT"), message);
         AndroidJavaClass androidJavaClass2 = new AndroidJavaClass("android.net.Uri");
         AndroidJavaObject androidJavaObject2 = new AndroidJavaObject("java.io.File", imageFileName);
-        AndroidJavaObject value = androidJavaClass2.CallStatic<AndroidJavaObject>("fromFile", new object[1]
-        {
-            androidJavaObject2
-        });
+        AndroidJavaObject value = androidJavaClass2.CallStatic<AndroidJavaObject>("fromFile", androidJavaObject2);
         bool value2 = androidJavaObject2.Call<bool>("exists");
         Debug.Log("File exist : " + value2);
         // Without the file the intent carries no EXTRA_STREAM but is still sent, with text only.
