@@ -98,9 +98,9 @@ public class CallBAcksVideoInapps : MonoBehaviour
 
 		//PromoCodeMethods
 
-		public void onPromoCodeCallBack(string dataa)
+		public void onPromoCodeCallBack(string data)
 		{
-				if (dataa == "yes")
+				if (data == "yes")
 				{
 						if (string.IsNullOrEmpty(PlayerPrefs.GetString("IsPromocodeUsed", string.Empty)))
 						{
@@ -117,7 +117,7 @@ public class CallBAcksVideoInapps : MonoBehaviour
 				{
 						GirlGameConfigs.jarToast("Promo Code Invalid..!");
 				}
-				if (dataa == "UNLOCK_ALL_PROMO_CODE_PLACEHOLDER")
+				if (data == "UNLOCK_ALL_PROMO_CODE_PLACEHOLDER")
 				{
 						PlayerPrefs.SetInt("UnlockedL", 550);
 						GirlGameConfigs.jarToast("All Level Unlocked...Go to menu and come back..");

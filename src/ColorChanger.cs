@@ -23,11 +23,11 @@ public class ColorChanger : MonoBehaviour
 	public void SetMaterial(Material mat)
 	{
 		changemat = mat;
-		Vector4 vector = mat.GetVector("_HSVAAdjust");
-		hue_slider.value = vector.x;
-		saturation_slider.value = vector.y;
-		bright_slider.value = vector.z;
-		alpha_slider.value = vector.w;
+		Vector4 hsva = mat.GetVector("_HSVAAdjust");
+		hue_slider.value = hsva.x;
+		saturation_slider.value = hsva.y;
+		bright_slider.value = hsva.z;
+		alpha_slider.value = hsva.w;
 	}
 
 	public void colorUpdate()

@@ -30,7 +30,7 @@ public class DeseaseType : MonoBehaviour
 
 	public Color metClr;
 
-	private GameObject gob;
+	private GameObject blinkEffect;
 
 	private void Start()
 	{
@@ -177,13 +177,13 @@ public class DeseaseType : MonoBehaviour
 		}
 	}
 
-	public void DestroyMe(float Delayy)
+	public void DestroyMe(float delay)
 	{
-		WinConditions.instance.StartCoroutine(WinConditions.instance.CalculateLeft(Delayy));
-		Destroy(gameObject, Delayy);
-		if (gob == null)
+		WinConditions.instance.StartCoroutine(WinConditions.instance.CalculateLeft(delay));
+		Destroy(gameObject, delay);
+		if (blinkEffect == null)
 		{
-			gob = EffectsController.instance.ShowEffect("BlinkAnim", transform.position);
+			blinkEffect = EffectsController.instance.ShowEffect("BlinkAnim", transform.position);
 		}
 		if (RPlayer.obj)
 		{

@@ -9,8 +9,8 @@ public class EffectsController : MonoBehaviour
 		instance = this;
 	}
 
-	public GameObject ShowEffect(string str, Vector3 pos)
+	public GameObject ShowEffect(string effectName, Vector3 pos)
 	{
-		return PoolingSystem.Instance.InstantiateAPS(str, pos, Quaternion.identity);
+		return PoolingSystem.Instance.InstantiateAPS(effectName, pos, Quaternion.identity);
 	}
 }

@@ -93,16 +93,16 @@ public class GameController : MonoBehaviour
 	public bool isitLocked(int itemNum, int objno)
 	{
 		arr_obj = PlayerPrefsX.GetStringArray("AllObjs");
-		string text = arr_obj[itemNum];
-		if (text.Length > objno)
+		string locks = arr_obj[itemNum];
+		if (locks.Length > objno)
 		{
-			if (text[objno].ToString() == "1")
+			if (locks[objno].ToString() == "1")
 			{
 				return true;
 			}
 			return false;
 		}
-		Debug.Log("ERROR__no of objects created more..but in playerfrefer given less string pls check " + objno + "=asking[array value]=====but=length=" + text.Length);
+		Debug.Log("ERROR__no of objects created more..but in playerfrefer given less string pls check " + objno + "=asking[array value]=====but=length=" + locks.Length);
 		return true;
 	}
 

@@ -222,10 +222,10 @@ public class GirlGameConfigs : MonoBehaviour {
                 JsonObject jsonResult = (JsonObject)result.FunctionResult;
                 if (jsonResult != null && jsonResult.ContainsKey("FinalObj"))
                 {
-                    object FinalObjj;
-                    jsonResult.TryGetValue("FinalObj", out FinalObjj);
-                    Debug.Log("got menu AddInUnity=" + FinalObjj.ToString());
-                    Dictionary<string, string> finalDataDictionary = SimpleJson.DeserializeObject<Dictionary<string, string>>(FinalObjj.ToString(), PlayFabUtil.ApiSerializerStrategy);
+                    object finalObj;
+                    jsonResult.TryGetValue("FinalObj", out finalObj);
+                    Debug.Log("got menu AddInUnity=" + finalObj.ToString());
+                    Dictionary<string, string> finalDataDictionary = SimpleJson.DeserializeObject<Dictionary<string, string>>(finalObj.ToString(), PlayFabUtil.ApiSerializerStrategy);
                     setValuesFromCloud(finalDataDictionary);
                     NewUI.Instance.get16popupAdsOnetime();
                 }
@@ -233,7 +233,7 @@ public class GirlGameConfigs : MonoBehaviour {
                     jarToast("Cloud Games Error..!");
                 }
             },
-            (PlayFabError error2) =>
+            (PlayFabError error) =>
             {
                 Debug.Log("NetWork error");
                 if (SceneManager.GetActiveScene().buildIndex == 0)
@@ -245,12 +245,12 @@ public class GirlGameConfigs : MonoBehaviour {
         );
     }
 
-    private void setValuesFromCloud(Dictionary<string,string> dataa)
+    private void setValuesFromCloud(Dictionary<string,string> data)
     {
-        FinalData = dataa;
-        if (dataa.ContainsKey("addelay") && dataa["addelay"] != null && dataa["addelay"] != string.Empty)
+        FinalData = data;
+        if (data.ContainsKey("addelay") && data["addelay"] != null && data["addelay"] != string.Empty)
         {
-            AdtoAdDealy = int.Parse(dataa["addelay"]);
+            AdtoAdDealy = int.Parse(data["addelay"]);
             Debug.Log("Cloud AdmobTimer=" + AdtoAdDealy);
         }
         if (AdtoAdDealy < 15)
@@ -263,7 +263,7 @@ public class GirlGameConfigs : MonoBehaviour {
             adshowenAt = -AdtoAdDealy;
         }
 
-        if (dataa.ContainsKey("needRotation") && dataa["needRotation"] == "true")
+        if (data.ContainsKey("needRotation") && data["needRotation"] == "true")
         {
             needAdRotation = true;
         }
@@ -272,10 +272,10 @@ public class GirlGameConfigs : MonoBehaviour {
         }
         Debug.Log("Cloud needRotation=" + needAdRotation);
 
-        if (dataa.ContainsKey("mimg") && dataa["mimg"] != "false" && PlayerPrefs.GetString(NoAdsDone) != "true")
+        if (data.ContainsKey("mimg") && data["mimg"] != "false" && PlayerPrefs.GetString(NoAdsDone) != "true")
         {
-            Debug.Log("dataa [mimg]=" + dataa["mimg"]);
-            string[] res = dataa["mimg"].Split(Seps, StringSplitOptions.RemoveEmptyEntries);
+            Debug.Log("dataa [mimg]=" + data["mimg"]);
+            string[] res = data["mimg"].Split(Seps, StringSplitOptions.RemoveEmptyEntries);
             if (res.Length > 2)
             {
                 menuAdClickLink = res[2];
@@ -319,9 +319,9 @@ public class GirlGameConfigs : MonoBehaviour {
                     if (rateCoins[0].Contains(","))
                     {
                         ratingTimeInLevels = new List<int>();
-                        for (int latm = 0; latm < rateCoins[0].Split(',').Length; latm++)
+                        for (int i = 0; i < rateCoins[0].Split(',').Length; i++)
                         {
-                            ratingTimeInLevels.Add(int.Parse(rateCoins[0].Split(',')[latm]));
+                            ratingTimeInLevels.Add(int.Parse(rateCoins[0].Split(',')[i]));
                         }
                     }
                     else
@@ -350,17 +350,17 @@ public class GirlGameConfigs : MonoBehaviour {
         if (FinalData.ContainsKey("share"))
         {
             Debug.Log("got share text..=" + FinalData["share"]);
-            string[] imageUrlStrings = FinalData["share"].Split('_');
-            if (imageUrlStrings.Length > 2)
+            string[] shareParts = FinalData["share"].Split('_');
+            if (shareParts.Length > 2)
             {
                 if (isLevelBased)
                 {
-                    if (imageUrlStrings[0].Contains(","))
+                    if (shareParts[0].Contains(","))
                     {
                         shareInLevels = new List<int>();
-                        for (int latm = 0; latm < imageUrlStrings[0].Split(',').Length; latm++)
+                        for (int i = 0; i < shareParts[0].Split(',').Length; i++)
                         {
-                            shareInLevels.Add(int.Parse(imageUrlStrings[0].Split(',')[latm]));
+                            shareInLevels.Add(int.Parse(shareParts[0].Split(',')[i]));
                         }
                     }
                     else
@@ -369,25 +369,25 @@ public class GirlGameConfigs : MonoBehaviour {
                     }
                     Debug.Log("share in this levels=" + shareInLevels);
                 }
-                shareCoins = int.Parse(imageUrlStrings[1]);
-                shareMessage = imageUrlStrings[2];
+                shareCoins = int.Parse(shareParts[1]);
+                shareMessage = shareParts[2];
             }
         }
 
         if (FinalData.ContainsKey("discounthalf"))
         {
             Debug.Log("got discounthalf text................................=" + FinalData["discounthalf"]);
-            string[] imageUrlStrings = FinalData["discounthalf"].Split('_');
-            if (imageUrlStrings.Length > 2)
+            string[] discountParts = FinalData["discounthalf"].Split('_');
+            if (discountParts.Length > 2)
             {
                 if (isLevelBased)
                 {
-                    if (imageUrlStrings[0].Contains(","))
+                    if (discountParts[0].Contains(","))
                     {
                         discountInLevels = new List<int>();
-                        for (int latm = 0; latm < imageUrlStrings[0].Split(',').Length; latm++)
+                        for (int i = 0; i < discountParts[0].Split(',').Length; i++)
                         {
-                            discountInLevels.Add(int.Parse(imageUrlStrings[0].Split(',')[latm]));
+                            discountInLevels.Add(int.Parse(discountParts[0].Split(',')[i]));
                         }
                     }
                     else
@@ -396,8 +396,8 @@ public class GirlGameConfigs : MonoBehaviour {
                     }
                     Debug.Log("Discount in this levels=" + discountInLevels);
                 }
-                discountID = imageUrlStrings[1];
-                discountMessage = imageUrlStrings[2];
+                discountID = discountParts[1];
+                discountMessage = discountParts[2];
                 print("Discount ID = " + discountID);
                 List<string> skusNs = new List<string>();
                 print("--------------" + skus);
@@ -442,27 +442,27 @@ public class GirlGameConfigs : MonoBehaviour {
                 StartCoroutine(LoadImageForPopup(res[1]));
             }
         }
-        if (dataa.ContainsKey("lfdelay") && dataa["lfdelay"] != "0")
+        if (data.ContainsKey("lfdelay") && data["lfdelay"] != "0")
         {
-            LFDelay = float.Parse(dataa["lfdelay"]);
+            LFDelay = float.Parse(data["lfdelay"]);
         }
-        if (dataa.ContainsKey("lfdelaypre") && dataa["lfdelaypre"] != "0")
+        if (data.ContainsKey("lfdelaypre") && data["lfdelaypre"] != "0")
         {
-            LFDelayPre = float.Parse(dataa["lfdelaypre"]);
+            LFDelayPre = float.Parse(data["lfdelaypre"]);
         }
-        if (dataa.ContainsKey("lcdelay") && dataa["lcdelay"] != "0")
+        if (data.ContainsKey("lcdelay") && data["lcdelay"] != "0")
         {
-            LCDelay = float.Parse(dataa["lcdelay"]);
+            LCDelay = float.Parse(data["lcdelay"]);
         }
-        if (dataa.ContainsKey("lcdelaypre") && dataa["lcdelaypre"] != "0")
+        if (data.ContainsKey("lcdelaypre") && data["lcdelaypre"] != "0")
         {
-            LCDelayPre = float.Parse(dataa["lcdelaypre"]);
+            LCDelayPre = float.Parse(data["lcdelaypre"]);
         }
-        if (dataa.ContainsKey("topRewardVideo") && dataa["topRewardVideo"] != string.Empty && dataa["topRewardVideo"] != null)
+        if (data.ContainsKey("topRewardVideo") && data["topRewardVideo"] != string.Empty && data["topRewardVideo"] != null)
         {
-            RewardVideoTop = dataa["topRewardVideo"];
+            RewardVideoTop = data["topRewardVideo"];
         }
-        if (dataa.ContainsKey("istester"))
+        if (data.ContainsKey("istester"))
         {
             isTester = true;
         }
@@ -471,9 +471,9 @@ public class GirlGameConfigs : MonoBehaviour {
             Debug.Log("Show social coins..");
             NewUI.needSocial = true;
         }
-        if (dataa.ContainsKey("extrakeys") && dataa["extrakeys"] != string.Empty && dataa["extrakeys"] != null)
+        if (data.ContainsKey("extrakeys") && data["extrakeys"] != string.Empty && data["extrakeys"] != null)
         {
-            string extras = dataa["extrakeys"];
+            string extras = data["extrakeys"];
             Dictionary<string, string> extraDictionary = SimpleJson.DeserializeObject<Dictionary<string, string>>(extras, PlayFabUtil.ApiSerializerStrategy);
             if (extraDictionary != null)
             {
@@ -497,27 +497,27 @@ public class GirlGameConfigs : MonoBehaviour {
         queryInventory();
         if (isTester)
         {
-            UpdateUserTitleDisplayNameRequest reqqq = new UpdateUserTitleDisplayNameRequest();
-            reqqq.DisplayName = Regex.Replace(SystemInfo.deviceModel + SystemInfo.deviceName, "[^0-9a-zA-Z]+", string.Empty);
-            PlayFabClientAPI.UpdateUserTitleDisplayName(reqqq,
+            UpdateUserTitleDisplayNameRequest request = new UpdateUserTitleDisplayNameRequest();
+            request.DisplayName = Regex.Replace(SystemInfo.deviceModel + SystemInfo.deviceName, "[^0-9a-zA-Z]+", string.Empty);
+            PlayFabClientAPI.UpdateUserTitleDisplayName(request,
                 (UpdateUserTitleDisplayNameResult result) =>
                 {
-                    Debug.Log("done display name=" + reqqq.DisplayName);
+                    Debug.Log("done display name=" + request.DisplayName);
                 },
 
-                (PlayFab.PlayFabError Errorr) =>
+                (PlayFab.PlayFabError error) =>
                 {
-                    Debug.LogError("Displayname not set=" + reqqq.DisplayName + "Errorr=" + Errorr.ErrorMessage);
+                    Debug.LogError("Displayname not set=" + request.DisplayName + "Errorr=" + error.ErrorMessage);
                 }
             );
         }
     }
 
-    public void showWebViewAt(int idd)
+    public void showWebViewAt(int id)
     {
         if (FinalData != null)
         {
-            BribeviaMoreGames.mee.showWebview(FinalData["web"+idd]);
+            BribeviaMoreGames.mee.showWebview(FinalData["web"+id]);
         }
     }
 
@@ -811,14 +811,14 @@ public class GirlGameConfigs : MonoBehaviour {
             onVideoRewarded(false);
         }
     }
-    public void setSeen(string idd)
+    public void setSeen(string id)
     {
         PlayFab.ClientModels.ExecuteCloudScriptRequest request = new PlayFab.ClientModels.ExecuteCloudScriptRequest
         {
             FunctionName = "setSeenGames", // Arbitrary function name (must exist in your uploaded cloud.js file)
             FunctionParameter = new
             {
-                gguid = idd,
+                gguid = id,
             }, // The parameter provided to your function
             GeneratePlayStreamEvent = false, // Optional - Shows this event in PlayStream
         };
@@ -830,16 +830,16 @@ public class GirlGameConfigs : MonoBehaviour {
                 JsonObject jsonResult = (JsonObject)result.FunctionResult;
                 if (jsonResult != null)
                 {
-                    object FinalObjj;
-                    jsonResult.TryGetValue("done", out FinalObjj);
-                    Debug.Log("Seendone=" + FinalObjj);
+                    object finalObj;
+                    jsonResult.TryGetValue("done", out finalObj);
+                    Debug.Log("Seendone=" + finalObj);
                 }
                 else
                 {
                     Debug.LogError("setSeenGames Cloud Games Error..!");
                 }
             },
-            (PlayFabError error2) =>
+            (PlayFabError error) =>
             {
                 Debug.Log("setSeenGames NetWork error");
             }
@@ -864,16 +864,16 @@ public class GirlGameConfigs : MonoBehaviour {
                 JsonObject jsonResult = (JsonObject)result.FunctionResult;
                 if (jsonResult != null)
                 {
-                    object FinalObjj;
-                    jsonResult.TryGetValue("done", out FinalObjj);
-                    Debug.Log("setCounter=" + FinalObjj);
+                    object finalObj;
+                    jsonResult.TryGetValue("done", out finalObj);
+                    Debug.Log("setCounter=" + finalObj);
                 }
                 else
                 {
                     jarToast("setCounter Cloud Games Error..!");
                 }
             },
-            (PlayFabError error2) =>
+            (PlayFabError error) =>
             {
                 Debug.Log("NetWork error");
             }
@@ -1107,26 +1107,26 @@ public class GirlGameConfigs : MonoBehaviour {
         (new AndroidJavaClass("com.example.passmsg.MainActivity")).CallStatic("showPromoCode", message, promoCode);
     }
 
-    public void webviewcallback(String dataa)
+    public void webviewcallback(String data)
     {
-        if (dataa == "false")
+        if (data == "false")
         {
             BribeviaMoreGames.mee.IsExitShowing = false;
             BribeviaMoreGames.mee.IsMoreGamesShowing = false;
         }
     }
-    public void onPromoCode(String dataa)
+    public void onPromoCode(String data)
     {
-        SendMessage("onPromoCodeCallBack", dataa);
+        SendMessage("onPromoCodeCallBack", data);
     }
-    public void PromoCodeFromUser(String dataa)
+    public void PromoCodeFromUser(String data)
     {
-        if ((dataa.ToLower().Replace(" ", string.Empty)) == (promoCode.ToLower().Replace(" ", string.Empty)))
+        if ((data.ToLower().Replace(" ", string.Empty)) == (promoCode.ToLower().Replace(" ", string.Empty)))
         {
             SendMessage("onPromoCodeCallBack", "yes");
         }
         else {
-            SendMessage("onPromoCodeCallBack", dataa);
+            SendMessage("onPromoCodeCallBack", data);
         }
     }
 
@@ -1181,18 +1181,18 @@ public class GirlGameConfigs : MonoBehaviour {
         else { if (isTester) { jarToast("admob intertitial not required"); } Debug.LogError("admob intertitial not required"); }
 
     }
-    public void clickstorePHP(string to, string typee)
+    public void clickstorePHP(string to, string type)
     {
-        StartCoroutine(clickstore(to, typee));
+        StartCoroutine(clickstore(to, type));
     }
-    private IEnumerator clickstore(string to, string typee)
+    private IEnumerator clickstore(string to, string type)
     {
-        WWW www = new WWW("http://games-portal.example/gamedownload/click.php?click_from=" + packageID + "&click_to=" + to + "&click_type=" + typee);
+        WWW www = new WWW("http://games-portal.example/gamedownload/click.php?click_from=" + packageID + "&click_to=" + to + "&click_type=" + type);
         yield return www;
 
         if (www.error == null)
         {
-            print("Ravo stored click to server.."+to+" "+typee);
+            print("Ravo stored click to server.."+to+" "+type);
         }
         else
         {
@@ -1295,21 +1295,21 @@ public class GirlGameConfigs : MonoBehaviour {
     /// <summary>
     ///    SHARE ON FB IN ANDROID      
     /// </summary>
-    public static void shareFBWithSubject(string msgg,string subject)
+    public static void shareFBWithSubject(string msg,string subject)
     {
-        (new AndroidJavaClass("com.example.passmsg.MainActivity")).CallStatic("shareFB",msgg,subject);
-        Debug.Log("shareFBWithSubject= LogMsg=" + msgg+subject);
+        (new AndroidJavaClass("com.example.passmsg.MainActivity")).CallStatic("shareFB",msg,subject);
+        Debug.Log("shareFBWithSubject= LogMsg=" + msg+subject);
     }
 
-    public static void jarToast(string msgg)
+    public static void jarToast(string msg)
     {
-        jarclass("showUnityMsg", msgg);
-        Debug.LogError(msgg);
+        jarclass("showUnityMsg", msg);
+        Debug.LogError(msg);
     }
-    public static void jarclass(string method, string msgg)
+    public static void jarclass(string method, string msg)
     {
-        (new AndroidJavaClass("com.example.passmsg.MainActivity")).CallStatic(method, msgg);
-        Debug.Log("JarClass Method=" + method + " LogMsg=" + msgg);
+        (new AndroidJavaClass("com.example.passmsg.MainActivity")).CallStatic(method, msg);
+        Debug.Log("JarClass Method=" + method + " LogMsg=" + msg);
     }
 
     /// <summary>
@@ -1324,16 +1324,16 @@ public class GirlGameConfigs : MonoBehaviour {
     /// <summary>
     /// SHOW CUSTOM POPUP w yes and calcel btns
     /// </summary>
-    public void showCustomPopup(String message, String yesbuttonname, String caclebutonname, String titlee = "", String idd = "")
+    public void showCustomPopup(String message, String yesbuttonname, String caclebutonname, String title = "", String id = "")
     {
-        Debug.Log("showCustomPopup " + idd);
-        if (idd == string.Empty)
+        Debug.Log("showCustomPopup " + id);
+        if (id == string.Empty)
         {
-            (new AndroidJavaClass("com.example.passmsg.MainActivity")).CallStatic("SHOWPOPUP", message, yesbuttonname, caclebutonname, titlee);
+            (new AndroidJavaClass("com.example.passmsg.MainActivity")).CallStatic("SHOWPOPUP", message, yesbuttonname, caclebutonname, title);
         }
         else
         {
-            (new AndroidJavaClass("com.example.passmsg.MainActivity")).CallStatic("SHOWPOPUP", message, yesbuttonname, caclebutonname, titlee, idd);
+            (new AndroidJavaClass("com.example.passmsg.MainActivity")).CallStatic("SHOWPOPUP", message, yesbuttonname, caclebutonname, title, id);
         }
     }
     #endregion
@@ -1376,10 +1376,10 @@ public class GirlGameConfigs : MonoBehaviour {
             }
         }
     }
-    private IEnumerator LoadImage(string imgg)
+    private IEnumerator LoadImage(string url)
     {
         isShowingMenuAd = true;
-        www2 = new WWW(imgg);
+        www2 = new WWW(url);
         yield return www2;
         if (string.IsNullOrEmpty(www2.error))
         {
@@ -1404,13 +1404,13 @@ public class GirlGameConfigs : MonoBehaviour {
                 jarToast("mimg:" + www2.error);
             }
             SceneManager.LoadScene("Menu");
-            print("Ravo pic png NOT loaded IO="+imgg+" Error="+www2.error);
+            print("Ravo pic png NOT loaded IO="+url+" Error="+www2.error);
         }
     }
 
-    private IEnumerator LoadImageForPopup(string imgg)
+    private IEnumerator LoadImageForPopup(string url)
     {
-        WWW www2 = new WWW(imgg);
+        WWW www2 = new WWW(url);
         yield return www2;
         if (www2.error == null)
         {
@@ -1470,10 +1470,10 @@ public class GirlGameConfigs : MonoBehaviour {
         JsonObject jsonResult = (JsonObject)result.FunctionResult;
         if (jsonResult != null && jsonResult.ContainsKey("FinalObj"))
         {
-            object FinalObjj;
-            jsonResult.TryGetValue("FinalObj", out FinalObjj);
-            Debug.Log("got menu AddInUnity=" + FinalObjj.ToString());
-            Dictionary<string, string> finalDataDictionary = SimpleJson.DeserializeObject<Dictionary<string, string>>(FinalObjj.ToString(), PlayFabUtil.ApiSerializerStrategy);
+            object finalObj;
+            jsonResult.TryGetValue("FinalObj", out finalObj);
+            Debug.Log("got menu AddInUnity=" + finalObj.ToString());
+            Dictionary<string, string> finalDataDictionary = SimpleJson.DeserializeObject<Dictionary<string, string>>(finalObj.ToString(), PlayFabUtil.ApiSerializerStrategy);
             if (finalDataDictionary.ContainsKey("internalad") && finalDataDictionary["internalad"] != "false")
             {
                 Debug.Log("dataa [internalad]=" + finalDataDictionary["internalad"]);
@@ -1493,7 +1493,7 @@ public class GirlGameConfigs : MonoBehaviour {
             }
         }
     },
-    (PlayFabError error2) =>
+    (PlayFabError error) =>
     {
         Debug.Log("NetWork error");
         if (isTester) { jarToast("Network Connection Error..!"); }
@@ -1533,7 +1533,7 @@ public class GirlGameConfigs : MonoBehaviour {
         }
     }
 
-    public void trackVideoAdsAppsFlyer(string videoo, GTARewardType typee)
+    public void trackVideoAdsAppsFlyer(string video, GTARewardType type)
     {
     }
     private void SetValuesToDefault()
@@ -1546,10 +1546,10 @@ public class GirlGameConfigs : MonoBehaviour {
         publickey = publickeyIOS;
         skus = skusIOS;
     }
-     public void createLocalNotif(String message, String Titlee, long timeInMSecs)
+     public void createLocalNotif(String message, String title, long timeInMSecs)
     {
         (new AndroidJavaClass("com.example.passmsg.MainActivity")).CallStatic
-            ("createLocalNotification", message, Titlee, timeInMSecs);
+            ("createLocalNotification", message, title, timeInMSecs);
     }
     void btmLocalNotifications()
     {

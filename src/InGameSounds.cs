@@ -33,11 +33,11 @@ public class InGameSounds : MonoBehaviour
 		instance = this;
 	}
 
-	public void PlaySound(int val, ulong delayyy = 0)
+	public void PlaySound(int soundIndex, ulong delay = 0)
 	{
 		if (!RPlayer.obj.SOUNDSOURCE.isPlaying)
 		{
-			RPlayer.obj.PlayClip(val, delayyy);
+			RPlayer.obj.PlayClip(soundIndex, delay);
 		}
 	}
 

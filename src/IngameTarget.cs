@@ -55,50 +55,50 @@ public class IngameTarget : MonoBehaviour
 
 	public void CreateGivenTargets()
 	{
-		int num = 0;
+		int tileIndex = 0;
 		for (int i = 0; i < WinConditions.instance.targetData.Length; i++)
 		{
 			if (WinConditions.instance.targetData[i] <= 0)
 			{
 				continue;
 			}
-			GameObject gameObject = Instantiate(myTile);
-			gameObject.name = "Tile" + i;
-			gameObject.transform.parent = transform;
-			gameObject.transform.localScale = Vector3.one;
-			gameObject.SetActive(true);
-			gameObject.transform.localPosition = myTile.transform.localPosition + transform.up * (num * 100);
-			gameObject.GetComponentInChildren<Text>().text = WinConditions.instance.targetData[i] + string.Empty;
-			myTiles.Add(gameObject);
-			Debug.Log("val" + num);
-			if (num < LcSummaryTexts.Length && LcSummaryTexts[num] != null)
+			GameObject tile = Instantiate(myTile);
+			tile.name = "Tile" + i;
+			tile.transform.parent = transform;
+			tile.transform.localScale = Vector3.one;
+			tile.SetActive(true);
+			tile.transform.localPosition = myTile.transform.localPosition + transform.up * (tileIndex * 100);
+			tile.GetComponentInChildren<Text>().text = WinConditions.instance.targetData[i] + string.Empty;
+			myTiles.Add(tile);
+			Debug.Log("val" + tileIndex);
+			if (tileIndex < LcSummaryTexts.Length && LcSummaryTexts[tileIndex] != null)
 			{
-				LcSummaryTexts[num].text = detialsTxts[i];
+				LcSummaryTexts[tileIndex].text = detialsTxts[i];
 			}
-			num++;
+			tileIndex++;
 			targIndexes.Add(i);
-			gameObject.GetComponent<Image>().overrideSprite = imgs[i];
-			gameObject.GetComponentInChildren<RawImage>().transform.localScale = Vector3.zero;
+			tile.GetComponent<Image>().overrideSprite = imgs[i];
+			tile.GetComponentInChildren<RawImage>().transform.localScale = Vector3.zero;
 		}
 	}
 
 	public void UpdateStatus()
 	{
-		int num = 0;
+		int tileIndex = 0;
 		for (int i = 0; i < WinConditions.instance.targetData.Length; i++)
 		{
-			if (i != targIndexes[num])
+			if (i != targIndexes[tileIndex])
 			{
 				continue;
 			}
-			myTiles[num].GetComponentInChildren<Text>().text = WinConditions.instance.targetData[targIndexes[num]] + string.Empty;
-			if (WinConditions.instance.targetData[targIndexes[num]] <= 0)
+			myTiles[tileIndex].GetComponentInChildren<Text>().text = WinConditions.instance.targetData[targIndexes[tileIndex]] + string.Empty;
+			if (WinConditions.instance.targetData[targIndexes[tileIndex]] <= 0)
 			{
-				myTiles[num].GetComponentInChildren<RawImage>().transform.localScale = Vector3.one;
+				myTiles[tileIndex].GetComponentInChildren<RawImage>().transform.localScale = Vector3.one;
 			}
-			if (num < targIndexes.Count - 1)
+			if (tileIndex < targIndexes.Count - 1)
 			{
-				num++;
+				tileIndex++;
 			}
 		}
 	}

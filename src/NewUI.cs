@@ -85,16 +85,16 @@ public class NewUI : MonoBehaviour
     }
 
 	/// <summary>
-	/// val is an index into buttons and picks the one button that pulses.
+	/// buttonIndex is an index into buttons and picks the one button that pulses.
 	/// </summary>
-	public void ShowAllNewUI(int val=0)
+	public void ShowAllNewUI(int buttonIndex=0)
 	{Debug.Log("ShowAllNewUI-----------------------------");
 			SetMgImages ();
 		foreach (GameObject go in panels) {
 			go.SetActive(true);
 		}
 		
-		AddTween(val);
+		AddTween(buttonIndex);
 		
 		SetBtnEnableStatus();
 		
@@ -103,7 +103,7 @@ public class NewUI : MonoBehaviour
 	/// <summary>
 	/// Removes every existing TweenLoop and stops its iTween first, so only one button pulses.
 	/// </summary>
-	void AddTween(int val)
+	void AddTween(int buttonIndex)
 	{
 		foreach (GameObject go in buttons) {
 			if(go.GetComponent<TweenLoop>())
@@ -119,9 +119,9 @@ public class NewUI : MonoBehaviour
 		}
 		
 		
-		buttons[val].AddComponent<TweenLoop>();
-		buttons[val].GetComponent<TweenLoop>().colr=tweenColor;
-		buttons[val].GetComponent<TweenLoop>().needColor=true;
+		buttons[buttonIndex].AddComponent<TweenLoop>();
+		buttons[buttonIndex].GetComponent<TweenLoop>().colr=tweenColor;
+		buttons[buttonIndex].GetComponent<TweenLoop>().needColor=true;
 		
 	}
 	
@@ -232,9 +232,9 @@ public class NewUI : MonoBehaviour
 		mGamesLabel.SetActive (false);
 	}
 
-	public void SetStatus(string str,bool status)
+	public void SetStatus(string key,bool status)
 	{
-		PlayerPrefsX.SetBool(str, status);
+		PlayerPrefsX.SetBool(key, status);
 		SetBtnEnableStatus ();
 	}
 	
@@ -349,7 +349,7 @@ public class NewUI : MonoBehaviour
 					GirlGameConfigs.jarToast("4Popups Error..!");
 				}
 				
-				return;}, (PlayFabError error2) => {
+				return;}, (PlayFabError error) => {
 				Debug.Log ("NetWork error");
 				GirlGameConfigs.jarToast ("Network Connection Error..!");
 				return;});
@@ -361,44 +361,44 @@ public class NewUI : MonoBehaviour
 	/// and each set splits by Seps into field 1 image URL and field 2 link. A fifth set would
 	/// overflow the arrays.
 	/// </summary>
-	void load1after1popups(string keyy,int idd)
+	void load1after1popups(string key,int slot)
 	{
-		if(finalDataDictionary[keyy]!="false")
+		if(finalDataDictionary[key]!="false")
 		{   //images link has value
 
-			string[] allSets=finalDataDictionary[keyy].Split(GirlGameConfigs.SetsSeps,System.StringSplitOptions.RemoveEmptyEntries);
+			string[] allSets=finalDataDictionary[key].Split(GirlGameConfigs.SetsSeps,System.StringSplitOptions.RemoveEmptyEntries);
 			for(int i=0;i<allSets.Length;i++)
 			{
-				string[] every=allSets[i].Split(GirlGameConfigs.Seps,System.StringSplitOptions.RemoveEmptyEntries);
-				if(every.Length>2)
+				string[] fields=allSets[i].Split(GirlGameConfigs.Seps,System.StringSplitOptions.RemoveEmptyEntries);
+				if(fields.Length>2)
 				{
-					mgLinks[idd][i]=every[2];
-					StartCoroutine(LoadImageForPopup(every[1],idd,i));
+					mgLinks[slot][i]=fields[2];
+					StartCoroutine(LoadImageForPopup(fields[1],slot,i));
 				}
 				else
 				{
 					// With two or fewer fields, the page reuses page 0's link, e.g. a set "x|y"
-					// copies mgLinks[idd][0].
-					Debug.LogError("*****Popup Not ready="+i +" setof="+ mgLinks[idd][0]);
-					mgLinks[idd][i]=mgLinks[idd][0];
+					// copies mgLinks[slot][0].
+					Debug.LogError("*****Popup Not ready="+i +" setof="+ mgLinks[slot][0]);
+					mgLinks[slot][i]=mgLinks[slot][0];
 				}
 			}
 		}
 	}
 	
-	IEnumerator LoadImageForPopup(string imgg,int indexx,int sett)
+	IEnumerator LoadImageForPopup(string url,int slot,int page)
 	{	
-		WWW www = new WWW(imgg);
+		WWW www = new WWW(url);
 		yield return www;	
 
 		if (www.error == null)
 		{
 			// The pivot is bottom-left. Refreshing after each success shows images as they arrive.
-			mgTextures [indexx] [sett] = Sprite.Create(www.texture,new Rect (0, 0, www.texture.width, www.texture.height),new Vector2(0,0));
+			mgTextures [slot] [page] = Sprite.Create(www.texture,new Rect (0, 0, www.texture.width, www.texture.height),new Vector2(0,0));
 			loadedImagesCount += 1;
 			SetMgImages ();
 		} else {
-			Debug.Log("Not Loaded.."+imgg+" reson="+www.error);
+			Debug.Log("Not Loaded.."+url+" reson="+www.error);
 
 		}
 		if(loadedImagesCount>10)
@@ -409,8 +409,8 @@ public class NewUI : MonoBehaviour
 	}
 	public void SetTitle()
 	{
-		titleLeft.text = NewUI.popups4Heading;
-		titleRight.text = NewUI.popups4Heading;	
+		titleLeft.text = popups4Heading;
+		titleRight.text = popups4Heading;	
 	}
 	
 	void SceneChanged(Scene myScene,LoadSceneMode mode)

@@ -5,30 +5,30 @@ public class TeethController : MonoBehaviour {
 	public SpriteRenderer[] allTeeth;
 	public static TeethController instance;
 
-	int[] vals;
+	int[] hiddenTeeth;
 
 	void Awake(){
 		instance=this;
 	}
 	void Start () {
 		allTeeth = gameObject.GetComponentsInChildren<SpriteRenderer>();
-		vals= LevelsManager.Instance.levelsDat[LevelsManager.currentLevel].teethToHide;
+		hiddenTeeth= LevelsManager.Instance.levelsDat[LevelsManager.currentLevel].teethToHide;
 		HideTeeth();
 	}
 
 	public void HideTeeth()
 	{
-		for(int i=0;i<vals.Length;i++)
-			allTeeth[vals[i]].gameObject.SetActive(false);
+		for(int i=0;i<hiddenTeeth.Length;i++)
+			allTeeth[hiddenTeeth[i]].gameObject.SetActive(false);
 	}
 
-	public void ShowTooth(int val) {
-		for(int i=0;i<vals.Length;i++)
-			allTeeth[val].gameObject.SetActive(true);
+	public void ShowTooth(int toothIndex) {
+		for(int i=0;i<hiddenTeeth.Length;i++)
+			allTeeth[toothIndex].gameObject.SetActive(true);
 
-		iTween.MoveFrom (allTeeth [val].gameObject, iTween.Hash ("y", allTeeth [val].transform.position.y-1, "time", 1, "delay", 1));
-		iTween.FadeFrom (allTeeth [val].gameObject, iTween.Hash ("a", 0, "time", 1, "delay", 1));
-		EffectsController.instance.ShowEffect ("BlinkAnim", allTeeth [val].gameObject.transform.position);
+		iTween.MoveFrom (allTeeth [toothIndex].gameObject, iTween.Hash ("y", allTeeth [toothIndex].transform.position.y-1, "time", 1, "delay", 1));
+		iTween.FadeFrom (allTeeth [toothIndex].gameObject, iTween.Hash ("a", 0, "time", 1, "delay", 1));
+		EffectsController.instance.ShowEffect ("BlinkAnim", allTeeth [toothIndex].gameObject.transform.position);
 
 	}
 

@@ -38,10 +38,10 @@ public class ToolsManager : MonoBehaviour {
 		}
 	}
 
-	public void UnlockTool(int Val){
+	public void UnlockTool(int toolIndex){
 		unlockToolStatus=PlayerPrefsX.GetIntArray("ToolsStatus");
-		Debug.Log("UnlockTool "+Val+"--"+unlockToolStatus.Length);
-		unlockToolStatus[Val]=1;
+		Debug.Log("UnlockTool "+toolIndex+"--"+unlockToolStatus.Length);
+		unlockToolStatus[toolIndex]=1;
 		PlayerPrefsX.SetIntArray("ToolsStatus",unlockToolStatus);
 		for(int i=0;i<allTools.Length;i++){
 			allTools[i].GetComponent<DragObjectBase>().isLock=unlockToolStatus[i];

@@ -44,27 +44,27 @@ public class capture : MonoBehaviour
 
     public static void ShareImage(string imageFileName, string subject, string title, string message)
     {
-        AndroidJavaClass androidJavaClass = new AndroidJavaClass("android.content.Intent");
-        AndroidJavaObject androidJavaObject = new AndroidJavaObject("android.content.Intent");
-        androidJavaObject.Call<AndroidJavaObject>("setAction", androidJavaClass.GetStatic<string>("ACTION_SEND"));
-        androidJavaObject.Call<AndroidJavaObject>("setType", "image/*");
-        androidJavaObject.Call<AndroidJavaObject>("putExtra", androidJavaClass.GetStatic<string>("EXTRA_SUBJECT"), subject);
-        androidJavaObject.Call<AndroidJavaObject>("putExtra", androidJavaClass.GetStatic<string>("EXTRA_TITLE"), title);
-        androidJavaObject.Call<AndroidJavaObject>("putExtra", androidJavaClass.GetStatic<string>("EXTRA_TEXT"), message);
-        AndroidJavaClass androidJavaClass2 = new AndroidJavaClass("android.net.Uri");
-        AndroidJavaObject androidJavaObject2 = new AndroidJavaObject("java.io.File", imageFileName);
-        AndroidJavaObject value = androidJavaClass2.CallStatic<AndroidJavaObject>("fromFile", androidJavaObject2);
-        bool value2 = androidJavaObject2.Call<bool>("exists");
-        Debug.Log("File exist : " + value2);
+        AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
+        AndroidJavaObject intent = new AndroidJavaObject("android.content.Intent");
+        intent.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
+        intent.Call<AndroidJavaObject>("setType", "image/*");
+        intent.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), subject);
+        intent.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TITLE"), title);
+        intent.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), message);
+        AndroidJavaClass uriClass = new AndroidJavaClass("android.net.Uri");
+        AndroidJavaObject file = new AndroidJavaObject("java.io.File", imageFileName);
+        AndroidJavaObject uri = uriClass.CallStatic<AndroidJavaObject>("fromFile", file);
+        bool fileExists = file.Call<bool>("exists");
+        Debug.Log("File exist : " + fileExists);
         // Without the file the intent carries no EXTRA_STREAM but is still sent, with text only.
-        if (value2)
+        if (fileExists)
         {
-            androidJavaObject.Call<AndroidJavaObject>("putExtra", androidJavaClass.GetStatic<string>("EXTRA_STREAM"), value);
+            intent.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uri);
         }
-        AndroidJavaClass androidJavaClass3 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         // Intents are started from an Android activity; Unity's current one is used.
-        AndroidJavaObject @static = androidJavaClass3.GetStatic<AndroidJavaObject>("currentActivity");
-        @static.Call("startActivity", androidJavaObject);
+        AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        currentActivity.Call("startActivity", intent);
     }
 
     public void postimage()
