@@ -1565,9 +1565,9 @@ public class GirlGameConfigs : MonoBehaviour {
             }
         }
         (new AndroidJavaClass("com.example.passmsg.MainActivity")).CallStatic("CancleAllLocalNotifs");
-        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, 4)] + gameName, gameName, 86400000);
-        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, 4)] + gameName, gameName, 172800000);
-        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, 4)] + gameName, gameName, 259200000);
+        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, localNotifList.Length)] + gameName, gameName, 86400000);
+        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, localNotifList.Length)] + gameName, gameName, 172800000);
+        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, localNotifList.Length)] + gameName, gameName, 259200000);
     }
     public string LocalIPAddress()
     {
