@@ -5,7 +5,7 @@ using Xunit;
 public class BootTests : GameTest
 {
     [Fact]
-    public void J01_SplashCountsDotsUntilTheMenuOpens()
+    public void SplashCountsDotsUntilTheMenuOpens()
     {
         Server(("getWelcomeData", "null"));
         Boot();
@@ -30,7 +30,7 @@ public class BootTests : GameTest
     }
 
     [Fact]
-    public void J02_WithoutServerTheErrorToastAndTheMenu()
+    public void WithoutServerTheErrorToastAndTheMenu()
     {
         Boot();
         Engine.Step();
@@ -42,7 +42,7 @@ public class BootTests : GameTest
 public class MenuTests : GameTest
 {
     [Fact]
-    public void J02_CloudConfigSetsEachValue()
+    public void CloudConfigSetsEachValue()
     {
         string menuAd = Png(3), popup = Png(5);
         Server(("getWelcomeData", Welcome("addelay", "30", "mimg", "g1==" + menuAd + "==https://click.example", "exit", "https://exit.example",
@@ -98,7 +98,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J03_MenuIntroMusicLocksAdPageAndButtons()
+    public void MenuIntroMusicLocksAdPageAndButtons()
     {
         Boot();
         Engine.Run(0.05f);
@@ -133,7 +133,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J04_SceneButtonsOpenTheirScenes()
+    public void SceneButtonsOpenTheirScenes()
     {
         Boot();
         Engine.Step();

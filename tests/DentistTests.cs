@@ -33,7 +33,7 @@ public class DentistTests : GameTest
     }
 
     [Fact]
-    public void J05_LevelStartsWithItsPatientToolsTeethAndTargets()
+    public void LevelStartsWithItsPatientToolsTeethAndTargets()
     {
         DentistScene s = Open(Level(new[] { 0, 2, 3 }, false, false, 1, 4), (Kind.fungus1, 50), (Kind.fungus1, 50), (Kind.mouthWater, 50));
         Engine.Step();
@@ -58,7 +58,7 @@ public class DentistTests : GameTest
     }
 
     [Fact]
-    public void J06_LightSwitchTurnsTheLightOnAndOffOnceUnlocked()
+    public void LightSwitchTurnsTheLightOnAndOffOnceUnlocked()
     {
         DentistScene s = Open(Level(new[] { 0 }, true), (Kind.fungus1, 50));
         Engine.Step();
@@ -84,7 +84,7 @@ public class DentistTests : GameTest
     }
 
     [Fact]
-    public void J07_DraggedToolFollowsThePointerAndGoesHome()
+    public void DraggedToolFollowsThePointerAndGoesHome()
     {
         DentistScene s = Open(Level(new[] { 0, 1 }), (Kind.fungus1, 50));
         Engine.Step();
@@ -121,7 +121,7 @@ public class DentistTests : GameTest
     }
 
     [Fact]
-    public void J08a_SprayTreatsFungus1WithBubbles()
+    public void SprayTreatsFungus1WithBubbles()
     {
         DentistScene s = WithTool(spray, (Kind.fungus1, 20));
         Vector3 at = At(s.problems[0]);
@@ -131,7 +131,7 @@ public class DentistTests : GameTest
     }
 
     [Fact]
-    public void J08b_DrillShakesWhileToothHolesHaveStrength()
+    public void DrillShakesWhileToothHolesHaveStrength()
     {
         DentistScene s = WithTool(drill, (Kind.toothHoles, 40));
         Vector3 at = At(s.problems[0]);
@@ -146,7 +146,7 @@ public class DentistTests : GameTest
     }
 
     [Fact]
-    public void J08c_IceCubeTreatsSideInfectionAfterItsFirstRelease()
+    public void IceCubeTreatsSideInfectionAfterItsFirstRelease()
     {
         DentistScene s = WithTool(ice, (Kind.sideInfection, 20));
         Vector3 at = At(s.problems[0]);
@@ -159,7 +159,7 @@ public class DentistTests : GameTest
     }
 
     [Fact]
-    public void J08d_TissuesDryMouthWater()
+    public void TissuesDryMouthWater()
     {
         DentistScene s = WithTool(tissues, (Kind.mouthWater, 20));
         Vector3 at = At(s.problems[0]);
@@ -168,7 +168,7 @@ public class DentistTests : GameTest
     }
 
     [Fact]
-    public void J08e_LaserBlastsMicroObjects()
+    public void LaserBlastsMicroObjects()
     {
         DentistScene s = WithTool(laser, (Kind.microObjects, 20));
         Vector3 at = At(s.problems[0]);
@@ -178,7 +178,7 @@ public class DentistTests : GameTest
     }
 
     [Fact]
-    public void J08f_RemoverCarriesTheItemAndDropsItOnRelease()
+    public void RemoverCarriesTheItemAndDropsItOnRelease()
     {
         DentistScene s = WithTool(remover, (Kind.removable, 10));
         DeseaseType item = s.problems[0];
@@ -198,7 +198,7 @@ public class DentistTests : GameTest
     }
 
     [Fact]
-    public void J08g_Remover2PullsFungus3()
+    public void Remover2PullsFungus3()
     {
         DentistScene s = WithTool(remover2, (Kind.fungus3, 10));
         Vector3 at = At(s.problems[0]);
@@ -210,7 +210,7 @@ public class DentistTests : GameTest
     }
 
     [Fact]
-    public void J08h_PasteTubeLaysOneBlobAtATime()
+    public void PasteTubeLaysOneBlobAtATime()
     {
         DentistScene s = WithTool(paste, (Kind.mouthInjury, 1), (Kind.mouthInjury, 1));
         Vector3 first = At(s.problems[0]), second = At(s.problems[1]);
@@ -226,7 +226,7 @@ public class DentistTests : GameTest
     }
 
     [Fact]
-    public void J08i_InjectionPullsTheBubbleAfterAFreshPress()
+    public void InjectionPullsTheBubbleAfterAFreshPress()
     {
         DentistScene s = WithTool(injection, (Kind.infectionBubble, 10));
         Vector3 at = At(s.problems[0]);
@@ -247,7 +247,7 @@ public class DentistTests : GameTest
     }
 
     [Fact]
-    public void J08j_WaterFillerAndCollectorSetTheFill()
+    public void WaterFillerAndCollectorSetTheFill()
     {
         DentistScene s = Open(Level(new[] { filler, collector }), (Kind.waterInside, 0));
         ToolsManager.instance.UnlockTool(collector);
@@ -266,7 +266,7 @@ public class DentistTests : GameTest
     }
 
     [Fact]
-    public void J08k_ToothRemoverPullsAToothAndShowsTheNewOne()
+    public void ToothRemoverPullsAToothAndShowsTheNewOne()
     {
         DentistScene s = Open(Level(new[] { toothRemover }, false, false, 0), (Kind.brokenTooth, 1));
         Engine.Step();
@@ -285,7 +285,7 @@ public class DentistTests : GameTest
     }
 
     [Fact]
-    public void J09_MicroToolOpensTheMicroscopeView()
+    public void MicroToolOpensTheMicroscopeView()
     {
         DentistScene s = Open(Level(new[] { spray }, false, true), (Kind.microObjects, 20));
         Engine.Step();

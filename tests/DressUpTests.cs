@@ -22,7 +22,7 @@ public class DressUpTests : GameTest
     }
 
     [Fact]
-    public void J10_GameStartsWithLocksBackgroundCharacterAndAdPage()
+    public void GameStartsWithLocksBackgroundCharacterAndAdPage()
     {
         Server(("getWelcomeData", "null"));
         Boot();
@@ -39,7 +39,7 @@ public class DressUpTests : GameTest
     }
 
     [Fact]
-    public void J11_CategoryBuildsItsButtonsWithLockMarks()
+    public void CategoryBuildsItsButtonsWithLockMarks()
     {
         DressUpScene s = FromMenu();
         s.items.changeAllButtons(0);
@@ -60,7 +60,7 @@ public class DressUpTests : GameTest
     }
 
     [Fact]
-    public void J12_UnlockedItemIsPutOnAfterTheEffectOrTheAnimation()
+    public void UnlockedItemIsPutOnAfterTheEffectOrTheAnimation()
     {
         DressUpScene s = FromMenu();
         s.Pick(0, 2);
@@ -92,7 +92,7 @@ public class DressUpTests : GameTest
     }
 
     [Fact]
-    public void J13_SlidersRecolourTheItemAndReset()
+    public void SlidersRecolourTheItemAndReset()
     {
         DressUpScene s = FromMenu();
         s.Pick(3, 0);
@@ -108,7 +108,7 @@ public class DressUpTests : GameTest
     }
 
     [Fact]
-    public void J14_LockedItemsUnlockByVideoOrByTheUnlockAllPurchase()
+    public void LockedItemsUnlockByVideoOrByTheUnlockAllPurchase()
     {
         DressUpScene s = FromMenu();
         s.Pick(0, 4);
@@ -139,7 +139,7 @@ public class DressUpTests : GameTest
     }
 
     [Fact]
-    public void J15_ObjectChangeControllerCyclesItsObjects()
+    public void ObjectChangeControllerCyclesItsObjects()
     {
         DressUpScene s = FromMenu();
         GameObject[] objs = s.cycler.objs;
@@ -163,7 +163,7 @@ public class DressUpTests : GameTest
     }
 
     [Fact]
-    public void J16_GameCompletedShowsTheLevelCompleteScreenInSteps()
+    public void GameCompletedShowsTheLevelCompleteScreenInSteps()
     {
         DressUpScene s = FromMenu();
         s.items.changeAllButtons(0);
@@ -189,7 +189,7 @@ public class DressUpTests : GameTest
     }
 
     [Fact]
-    public void J17_PhotoIsTakenSavedSharedAndNextOpensTheMenu()
+    public void PhotoIsTakenSavedSharedAndNextOpensTheMenu()
     {
         DressUpScene s = FromMenu();
         s.game.GameCompleted();

@@ -4,7 +4,7 @@ using Xunit;
 public class LibraryTests : GameTest
 {
     [Fact]
-    public void J31_UUnitReportCountsEachFinishState()
+    public void UUnitReportCountsEachFinishState()
     {
         var report = new UUnitTestReport("Suite");
         Assert.False(report.AllTestsPassed());

@@ -14,7 +14,7 @@ public class PublisherTests : GameTest
     }
 
     [Fact]
-    public void J18_RewardedVideoPaysCoinsAndDoubleCoins()
+    public void RewardedVideoPaysCoinsAndDoubleCoins()
     {
         GirlGameConfigs g = Menu();
         g.showAnyRewardedVideo(GTARewardType.videoRewardCoins);
@@ -29,7 +29,7 @@ public class PublisherTests : GameTest
     }
 
     [Fact]
-    public void J19_PurchasesAnswerUnpaidUnlessTheStoreIsPaid()
+    public void PurchasesAnswerUnpaidUnlessTheStoreIsPaid()
     {
         GirlGameConfigs g = Menu();
         g.BUY(0, true);
@@ -49,7 +49,7 @@ public class PublisherTests : GameTest
     }
 
     [Fact]
-    public void J20_PromoCodeWorksOnce()
+    public void PromoCodeWorksOnce()
     {
         GirlGameConfigs g = Menu();
         g.usePromoCode("Enter your code");
@@ -63,7 +63,7 @@ public class PublisherTests : GameTest
     }
 
     [Fact]
-    public void J21_PageAdsKeepTheirGapAndStopWithNoAds()
+    public void PageAdsKeepTheirGapAndStopWithNoAds()
     {
         Server(("getWelcomeData", Welcome("lclfrotads", "2", "addelay", "30", "rate", "10_5_Rate now")));
         Boot();
@@ -96,7 +96,7 @@ public class PublisherTests : GameTest
     }
 
     [Fact]
-    public void J22_PromoPanelShowsEachPagesGamesAndSocialButtons()
+    public void PromoPanelShowsEachPagesGamesAndSocialButtons()
     {
         string a = Png(3), b = Png(5), c = Png(7);
         var ads = new Dictionary<string, string> { ["popupad1"] = "a==" + a + "==https://a0.example||b==" + b + "==https://a1.example",
@@ -150,7 +150,7 @@ public class PublisherTests : GameTest
     }
 
     [Fact]
-    public void J23_MenuAdOnBootAndInternalAdForTheFourthSlot()
+    public void MenuAdOnBootAndInternalAdForTheFourthSlot()
     {
         Server(("getWelcomeData", Welcome("mimg", "g1==" + Png(3) + "==https://click.example", "lclfrotads", "4")),
             ("getInternalAds", JsonConvert.SerializeObject(new { FinalObj = new Dictionary<string, string> { ["internalad"] = "g2==" + Png(9) + "==https://click2.example", ["adCounter"] = "0" } })));
@@ -168,7 +168,7 @@ public class PublisherTests : GameTest
     }
 
     [Fact]
-    public void J24_RateShareAndDiscountPopupsAct()
+    public void RateShareAndDiscountPopupsAct()
     {
         GirlGameConfigs g = Menu();
         RatePopup.Instance.Open("Dentist", "Rate?");
@@ -190,7 +190,7 @@ public class PublisherTests : GameTest
     }
 
     [Fact]
-    public void J25_FeedbackIsSentOrToastedWithoutSupportMail()
+    public void FeedbackIsSentOrToastedWithoutSupportMail()
     {
         GirlGameConfigs g = Menu();
         FeedBackPopup.Instance.Open("Feedback", "Tell us");
@@ -209,7 +209,7 @@ public class PublisherTests : GameTest
     }
 
     [Fact]
-    public void J26_SharingGoesToThePlugIn()
+    public void SharingGoesToThePlugIn()
     {
         GirlGameConfigs g = Menu();
         g.shareWhatsapp();
@@ -235,7 +235,7 @@ public class PublisherTests : GameTest
     }
 
     [Fact]
-    public void J27_ThreeRemindersAreSetAtStart()
+    public void ThreeRemindersAreSetAtStart()
     {
         Menu();
         Assert.Contains("getLocalNotifValues()", Log);
@@ -246,7 +246,7 @@ public class PublisherTests : GameTest
     }
 
     [Fact]
-    public void J28_WebPagesExitPageAndMoreGames()
+    public void WebPagesExitPageAndMoreGames()
     {
         Server(("getWelcomeData", Welcome("exit", "https://exit.example", "web2", "https://page2.example")));
         Boot();
@@ -267,7 +267,7 @@ public class PublisherTests : GameTest
     }
 
     [Fact]
-    public void J29_PlugInCallbacksAndCalls()
+    public void PlugInCallbacksAndCalls()
     {
         GirlGameConfigs g = Menu();
         GirlGameConfigs.ratingCoins = 25;
