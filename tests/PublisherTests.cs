@@ -38,6 +38,7 @@ public class PublisherTests : GameTest
         Prime31.GoogleIAB.paid = true;
         g.BUY(0, true);
         Assert.Equal("true", PlayerPrefs.GetString(GirlGameConfigs.NoAdsDone));
+        Engine.Step();
         g.BUY(1, true);
         Assert.Equal("0000000000", PlayerPrefsX.GetStringArray("AllObjs")[7]);
         Assert.DoesNotContain("consumeProduct", Log);
